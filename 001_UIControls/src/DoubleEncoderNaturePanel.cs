@@ -88,15 +88,24 @@ namespace UIControls
             {
                 numberBox.MouseDown += textBox_MouseDown;
                 numberBox.KeyDown += textBox_KeyDown;
-                numberBox.Leave += textBox_Leave;
+                numberBox.TextChanged += textBox_Leave;
                 numberBox.KeyPress += txtNumber_KeyPress;
                 numberBox.KeyUp += txtNumber_KeyUp;
             }
 
-            // A click on empty space in a group box moves focus to the panel. The edited text box
-            // then loses focus, and its Leave handler commits and checks the value.
+            // TextChanged, not Leave, is bound above. Every keystroke therefore validates the box
+            // and raises the matching event to the host. A click on empty space in a group box
+            // moves focus to the panel, so the edited text box loses focus.
             groupBox_encoder12.MouseDown += panel_main_MouseDown;
             groupBox_encoder34.MouseDown += panel_main_MouseDown;
+
+            // 限制速度
+            textBox_minSpeed.KeyPress += Speed_KeyPress;
+            textBox_maxSpeed.KeyPress += Speed_KeyPress;
+            textBox_minSpeed.TextChanged += Speed_Leave;
+            textBox_maxSpeed.TextChanged += Speed_Leave;
+            textBox_minSpeed.KeyDown += textBox_KeyDown;
+            textBox_maxSpeed.KeyDown += textBox_KeyDown;
         }
 
         private int m_pinNum_e1;
@@ -346,22 +355,95 @@ namespace UIControls
         /// <param name="speedMax">正速度位置（初始值）</param>
         public void InitData(int e1Pulse, int e1Route, int e2Pulse, int e2Route, int e3Pulse, int e3Route, int e4Pulse, int e4Route, int speedTolerance12, int speedTolerance34, int speedMin, int speedMax)
         {
-            m_nPulseValue_e1 = e1Pulse;
-            m_nRouteValue_e1 = e1Route;
-            m_nPulseValue_e2 = e2Pulse;
-            m_nRouteValue_e2 = e2Route;
-            m_nPulseValue_e3 = e3Pulse;
-            m_nRouteValue_e3 = e3Route;
-            m_nPulseValue_e4 = e4Pulse;
-            m_nRouteValue_e4 = e4Route;
-            // Integer division. A zero route throws DivideByZeroException here, before any box is
-            // updated. The validity flags are set later by the checks in UpdateAllData.
-            m_nPulsePerRoute_e1 = m_nPulseValue_e1 / m_nRouteValue_e1;
-            m_nPulsePerRoute_e2 = m_nPulseValue_e2 / m_nRouteValue_e2;
-            m_nPulsePerRoute_e3 = m_nPulseValue_e3 / m_nRouteValue_e3;
-            m_nPulsePerRoute_e4 = m_nPulseValue_e4 / m_nRouteValue_e4;
-            m_nTolerance_speed12 = speedTolerance12;
-            m_nTolerance_speed34 = speedTolerance34;
+            // A non-positive pulse or travel is replaced with the defaults 100 and 10. This keeps
+            // every later division by pulse or travel nonzero. The ratios and validity flags are
+            // set by the checks in UpdateAllData.
+            if (e1Pulse <= 0)
+            {
+                m_nPulseValue_e1 = 100;
+            }
+            else
+            {
+                m_nPulseValue_e1 = e1Pulse;
+            }
+            if (e1Route <= 0)
+            {
+                m_nRouteValue_e1 = 10;
+            }
+            else
+            {
+                m_nRouteValue_e1 = e1Route;
+            }
+
+            if (e2Pulse <= 0)
+            {
+                m_nPulseValue_e2 = 100;
+            }
+            else
+            {
+                m_nPulseValue_e2 = e2Pulse;
+            }
+            if (e2Route <= 0)
+            {
+                m_nRouteValue_e2 = 10;
+            }
+            else
+            {
+                m_nRouteValue_e2 = e2Route;
+            }
+
+            if (e3Pulse <= 0)
+            {
+                m_nPulseValue_e3 = 100;
+            }
+            else
+            {
+                m_nPulseValue_e3 = e3Pulse;
+            }
+            if (e3Route <= 0)
+            {
+                m_nRouteValue_e3 = 10;
+            }
+            else
+            {
+                m_nRouteValue_e3 = e3Route;
+            }
+
+            if (e4Pulse <= 0)
+            {
+                m_nPulseValue_e4 = 100;
+            }
+            else
+            {
+                m_nPulseValue_e4 = e4Pulse;
+            }
+            if (e4Route <= 0)
+            {
+                m_nRouteValue_e4 = 10;
+            }
+            else
+            {
+                m_nRouteValue_e4 = e4Route;
+            }
+
+            // Negative tolerances become 0. Values above 50 are kept and are flagged by the
+            // validation pass in UpdateAllData.
+            if (speedTolerance12 < 0)
+            {
+                m_nTolerance_speed12 = 0;
+            }
+            else
+            {
+                m_nTolerance_speed12 = speedTolerance12;
+            }
+            if (speedTolerance34 < 0)
+            {
+                m_nTolerance_speed34 = 0;
+            }
+            else
+            {
+                m_nTolerance_speed34 = speedTolerance34;
+            }
             minSpeed = speedMin;
             maxSpeed = speedMax;
 
@@ -571,7 +653,7 @@ namespace UIControls
         #region 以下是对窗体中 TextBox 的操作的事件处理函数
 
         /// <summary>
-        /// 当用户修改了某个数值，然后“移开鼠标指针”时，做此事件的处理函数。
+        /// 当用户修改了某个数值时（TextChanged），做此事件的处理函数。
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -649,16 +731,21 @@ namespace UIControls
         {
             TextBox txtBx = null;
             txtBx = sender as TextBox;
+            int nValue;
+            // A partly typed value such as "" or a lone "-" is skipped. The previous limit is kept
+            // and no event is raised.
+            if (!int.TryParse(txtBx.Text, out nValue))
+            {
+                return;
+            }
             string tag = (string)txtBx.Tag;
             if (tag == "minSpeed")
             {
-                // The box must hold a valid int when focus leaves, because int.Parse throws on
-                // empty text or a lone '-'.
-                this.MinSpeed = int.Parse(txtBx.Text);
+                this.MinSpeed = nValue;
             }
             else
             {
-                this.MaxSpeed = int.Parse(txtBx.Text);
+                this.MaxSpeed = nValue;
             }
 
             // The check runs against the current critical velocity. LimitingSpeedChanged is raised
@@ -666,6 +753,78 @@ namespace UIControls
             CheckSpeedErrors();
 
             LimitingSpeedChanged?.Invoke(sender, new EventArgs());
+        }
+
+        /// <summary>
+        /// 未挂接到任何事件。
+        /// </summary>
+        private void textBox_MouseLeave(object sender, EventArgs e)
+        {
+            TextBox txtBx = null;
+            if (sender as TextBox == null || (sender as TextBox).Focused == false)
+            {
+                return;
+            }
+            txtBx = sender as TextBox;
+            string errInfo = "";
+
+            string tag = (string)txtBx.Tag;
+            if (tag == "speedTolerance34" || tag == "speedTolerance12")
+            {
+                // 更新公差
+                UpdateTextValue_speedTolerance(txtBx, tag, ref errInfo, false);
+                if (speedToleranceChanged != null)
+                {
+                    speedToleranceChanged(sender, new EventArgs(), errInfo); // 委托
+                }
+                return;
+            }
+
+            // 更新编码器
+            UpdateTextValue_encoder(txtBx, (string)txtBx.Tag, ref errInfo, false);
+            if (onSubFocusLeave != null)
+            {
+                onSubFocusLeave(sender, new EventArgs(), errInfo); // 委托
+            }
+        }
+
+        /// <summary>
+        /// 未挂接到任何事件。
+        /// </summary>
+        private void Speed_MouseLeave(object sender, EventArgs e)
+        {
+            TextBox txtBx = null;
+            if (sender as TextBox == null || (sender as TextBox).Text == "")
+            {
+                if (sender as TextBox == null || (sender as TextBox).Focused == false)
+                {
+                    return;
+                }
+            }
+            txtBx = sender as TextBox;
+
+            string tag = (string)txtBx.Tag;
+            if (txtBx.Focused)
+            {
+                int nValue;
+                if (!int.TryParse(txtBx.Text, out nValue))
+                {
+                    return;
+                }
+                if (tag == "minSpeed")
+                {
+                    MinSpeed = nValue;
+                }
+                else
+                {
+                    MaxSpeed = nValue;
+                }
+                CheckSpeedErrors();
+                if (LimitingSpeedChanged != null)
+                {
+                    LimitingSpeedChanged(sender, new EventArgs()); // 委托
+                }
+            }
         }
 
         /// <summary>
@@ -697,13 +856,19 @@ namespace UIControls
                 }
                 else if (tag == "minSpeed")
                 {
-                    this.MinSpeed = int.Parse(textBox_minSpeed.Text);
+                    int nValue;
+                    // Enter with unparsable text returns without rechecking and without raising
+                    // LimitingSpeedChanged.
+                    if (!int.TryParse(textBox_minSpeed.Text, out nValue)) return;
+                    this.MinSpeed = nValue;
                     CheckSpeedErrors();
                     LimitingSpeedChanged?.Invoke(sender, new EventArgs());
                 }
                 else if (tag == "maxSpeed")
                 {
-                    this.MaxSpeed = int.Parse(textBox_maxSpeed.Text);
+                    int nValue;
+                    if (!int.TryParse(textBox_maxSpeed.Text, out nValue)) return;
+                    this.MaxSpeed = nValue;
                     CheckSpeedErrors();
                     LimitingSpeedChanged?.Invoke(sender, new EventArgs());
                 }
@@ -744,7 +909,7 @@ namespace UIControls
                     if (textBox_encoder1_pulse.Text != "") tempValue = int.Parse(textBox_encoder1_pulse.Text);
 
                     // An unchanged value returns at once and skips the range check, the velocity
-                    // recalculation and the speed box refresh. Empty text compares as 0 here.
+                    // recalculation and the speed check. Empty text compares as 0 here.
                     if (tempValue == m_nPulseValue_e1) return false;
 
                     // Empty text or zero is refused: the box is reset to the stored value and the
@@ -957,8 +1122,12 @@ namespace UIControls
 
             CalculateCriticalVelocity();
 
-            textBox_minSpeed.Text = minSpeed.ToString();
-            textBox_maxSpeed.Text = maxSpeed.ToString();
+            // Bulk callers pass true and run the speed check once at the end, after all four
+            // encoders have been recomputed.
+            if (!bOnlySecCheck)
+            {
+                CheckSpeedErrors();
+            }
 
             return true;
         }
@@ -1019,11 +1188,6 @@ namespace UIControls
                 // 4000 and 20000 give 4000.
                 m_nCriticalVelocity = LT.Min();
             }
-
-            // This runs on every encoder check and puts both speed limits back to the symmetric
-            // range, replacing whatever was entered in the speed boxes.
-            minSpeed = -m_nCriticalVelocity;
-            maxSpeed = m_nCriticalVelocity;
         }
 
         // 编码器TextBox文本框中，限制只能输入数字
@@ -1259,6 +1423,8 @@ namespace UIControls
         {
             textBox_minSpeed.Text = minSpeed.ToString();
             textBox_maxSpeed.Text = maxSpeed.ToString();            
+
+            CheckSpeedErrors();
         }
 
         /// <summary>
@@ -1344,6 +1510,40 @@ namespace UIControls
         {
             get => minSpeedGreaterThanMaxSpeed;
             set => minSpeedGreaterThanMaxSpeed = value;
+        }
+
+        public bool IsTextBoxEdited()
+        {
+            // True while any input box has focus, meaning an edit may still be in progress.
+            if (textBox_encoder1_pulse.Focused == true || textBox_encoder1_route.Focused == true)
+            {
+                return true;
+            }
+            else if (textBox_encoder2_pulse.Focused == true || textBox_encoder2_route.Focused == true)
+            {
+                return true;
+            }
+            else if (txtBx_speedTolerance_e1e2.Focused == true)
+            {
+                return true;
+            }
+            else if (textBox_encoder3_pulse.Focused == true || textBox_encoder3_route.Focused == true)
+            {
+                return true;
+            }
+            else if (textBox_encoder4_pulse.Focused == true || textBox_encoder4_route.Focused == true)
+            {
+                return true;
+            }
+            else if (txtBx_speedTolerance_e3e4.Focused == true)
+            {
+                return true;
+            }
+            else if (textBox_minSpeed.Focused == true || textBox_maxSpeed.Focused == true)
+            {
+                return true;
+            }
+            return false;
         }
     }
 }

@@ -2,8 +2,15 @@ namespace UIControls
 {
     partial class EncoderNaturePanel
     {
+        /// <summary>
+        /// 必需的设计器变量。
+        /// </summary>
         private System.ComponentModel.IContainer components = null;
 
+        /// <summary>
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -13,14 +20,21 @@ namespace UIControls
             base.Dispose(disposing);
         }
 
+        #region 组件设计器生成的代码
+
+        /// <summary>
+        /// 设计器支持所需的方法 - 不要
+        /// 使用代码编辑器修改此方法的内容。
+        /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EncoderNaturePanel));
             this.panel_main_single = new System.Windows.Forms.Panel();
             this.pictureBox_errorTip_maxSpeed = new System.Windows.Forms.PictureBox();
             this.pictureBox_errorTip_minSpeed = new System.Windows.Forms.PictureBox();
             this.textBox_maxSpeed = new System.Windows.Forms.TextBox();
-            this.contextMenuStrip_right = new System.Windows.Forms.ContextMenuStrip();
+            this.contextMenuStrip_right = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.toolStripMenuItem_copy = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem_paste = new System.Windows.Forms.ToolStripMenuItem();
             this.textBox_minSpeed = new System.Windows.Forms.TextBox();
@@ -342,6 +356,8 @@ namespace UIControls
             this.ResumeLayout(false);
 
         }
+
+        #endregion
 
         private System.Windows.Forms.Panel panel_main_single;
         private System.Windows.Forms.Label label_encoder1_desc3;

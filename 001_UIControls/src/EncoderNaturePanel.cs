@@ -66,7 +66,8 @@ namespace UIControls
         private int m_nPulsePerRoute_e2 = 10;  //每单位行程上的脉冲数。
 
         /// <summary>
-        /// Recomputing this also resets the speed limits to minus and plus its value.
+        /// Recomputing this leaves the speed limits as they are; CheckSpeedErrors checks them
+        /// against the new value.
         /// </summary>
         private int m_nCriticalVelocity = 20000;   //临界速度。 
 
@@ -205,6 +206,14 @@ namespace UIControls
             txtBx_tolerance_e1e2.KeyUp += new KeyEventHandler(this.txtNumber_KeyUp);
 
             groupBox_encoder_couple.MouseDown += new MouseEventHandler(this.panel_main_MouseDown);
+
+            //速度限制文本框：只允许输入数字和“-”，文本改变或回车时检查速度限制。
+            textBox_minSpeed.KeyPress += new KeyPressEventHandler(this.Speed_KeyPress);
+            textBox_maxSpeed.KeyPress += new KeyPressEventHandler(this.Speed_KeyPress);
+            textBox_minSpeed.TextChanged += new EventHandler(this.Speed_Leave);
+            textBox_maxSpeed.TextChanged += new EventHandler(this.Speed_Leave);
+            textBox_minSpeed.KeyDown += new KeyEventHandler(this.textBox_KeyDown);
+            textBox_maxSpeed.KeyDown += new KeyEventHandler(this.textBox_KeyDown);
         }
 
         /// <summary>
@@ -340,8 +349,8 @@ namespace UIControls
             UpdateTextValue_speedTolerance(txtBx_tolerance_e1e2, ref dummy, true);
 
             // Each encoder check above already ended in CalculateCriticalVelocity. So this shows
-            // minus and plus the critical velocity, not the speedMin and speedMax handed to
-            // InitData.
+            // the speedMin and speedMax handed to InitData and checks them against the fresh
+            // critical velocity.
             UpdateSpeedState();
         }
 
@@ -549,15 +558,19 @@ namespace UIControls
         {
             TextBox txtBx = null;
             txtBx = sender as TextBox;
+            int speedValue;
+            if (!int.TryParse(txtBx.Text, out speedValue)) return;   // e.g. empty or only '-' while typing
 
             string textBoxTag = (string)txtBx.Tag;
             if (textBoxTag == "minSpeed")
             {
-                MinSpeed = int.Parse(txtBx.Text);
+                // MinSpeed and MaxSpeed are updated only by a successful parse, so a half-typed
+                // value leaves the previous limit in effect for the check below.
+                MinSpeed = speedValue;
             }
             else
             {
-                MaxSpeed = int.Parse(txtBx.Text);
+                MaxSpeed = speedValue;
             }
 
             CheckSpeedErrors();
@@ -565,6 +578,72 @@ namespace UIControls
             if(LimitingSpeedChanged != null)
             {
                 LimitingSpeedChanged(sender, new EventArgs());
+            }
+        }
+
+        /// <summary>
+        /// Not wired to any event.
+        /// </summary>
+        private void textBox_MouseLeave(object sender, EventArgs e)
+        {
+            TextBox txBx = null;
+            txBx = sender as TextBox;
+            if (txBx == null) return;
+
+            // Only a box that still has focus is revalidated, so simply hovering over boxes raises
+            // no events.
+            if (!(txBx.Focused)) return;
+
+            string errInfo = "";
+            string sTag = (string)txBx.Tag;
+
+            if (sTag == "speedTolerance")
+            {
+                UpdateTextValue_speedTolerance(txBx, ref errInfo, false);
+                if (speedToleranceChanged != null)
+                {
+                    speedToleranceChanged(sender, new EventArgs(), errInfo);
+                }
+            }
+            else
+            {
+                UpdateTextValue_encoder(txBx, sTag, ref errInfo, false);
+                if (onSubFocusLeave != null)
+                {
+                    onSubFocusLeave(sender, new EventArgs(), errInfo);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Not wired to any event.
+        /// </summary>
+        private void Speed_MouseLeave(object sender, EventArgs e)
+        {
+            TextBox txBx = null;
+            txBx = sender as TextBox;
+            string sTag = (string)txBx.Tag;
+
+            // As in textBox_MouseLeave, only the focused box is read when the pointer leaves it.
+            if (txBx.Focused)
+            {
+                int speedValue;
+                if (!int.TryParse(txBx.Text, out speedValue)) return;
+                if ((string)txBx.Tag == "minSpeed")
+                {
+                    MinSpeed = speedValue;
+                }
+                else
+                {
+                    MaxSpeed = speedValue;
+                }
+                CheckSpeedErrors();   // Check Error in textbox change
+
+                LimitingSpeedChanged?.Invoke(sender, new EventArgs());
+            }
+            else
+            {
+                return;
             }
         }
         //回车键被按下时，检查输入的值的有效性。
@@ -588,7 +667,11 @@ namespace UIControls
                 }
                 else if(attrTag == "minSpeed")
                 {
-                    MinSpeed = int.Parse(textBox_minSpeed.Text);
+                    int speedValue;
+                    // Enter with unparsable text returns without raising LimitingSpeedChanged and
+                    // without rechecking.
+                    if (!int.TryParse(textBox_minSpeed.Text, out speedValue)) return;
+                    MinSpeed = speedValue;
                     CheckSpeedErrors();
 
                     if (LimitingSpeedChanged != null)
@@ -598,7 +681,9 @@ namespace UIControls
                 }
                 else if( attrTag == "maxSpeed")
                 {
-                    MaxSpeed = int.Parse(textBox_maxSpeed.Text);
+                    int speedValue;
+                    if (!int.TryParse(textBox_maxSpeed.Text, out speedValue)) return;
+                    MaxSpeed = speedValue;
                     CheckSpeedErrors();
 
                     if (LimitingSpeedChanged != null)
@@ -740,9 +825,10 @@ namespace UIControls
             // then leaves the invalid encoder out.
             CalculateCriticalVelocity();
 
-            // Shows the limits just set to minus and plus the critical velocity.
-            textBox_minSpeed.Text = minSpeed.ToString();
-            textBox_maxSpeed.Text = maxSpeed.ToString();
+            // On the init path the speed check is left to the caller. UpdateAllData runs
+            // UpdateSpeedState after the critical velocity has been recalculated.
+            if (bOnlySecCheck == false)
+                CheckSpeedErrors();   // Check Error in textbox change
 
             return true;
         }
@@ -787,11 +873,6 @@ namespace UIControls
                     m_nCriticalVelocity = 20000;
                 }
             }
-
-            // The speed range is always symmetric around zero. This overwrites any minimum or
-            // maximum entered before.
-            minSpeed = -m_nCriticalVelocity;
-            maxSpeed = m_nCriticalVelocity;
         }
 
         //更改语言。
@@ -808,7 +889,6 @@ namespace UIControls
             //按窗体和控件的Name属性使用资源
             resources.ApplyResources(panel_main_single, "panel_main_single");
             resources.ApplyResources(groupBox_encoder_couple, "groupBox_encoder_couple");
-            resources.ApplyResources(textBox_maxSpeed, "label_maxSpeed");
             resources.ApplyResources(label_maxSpeed_desc, "label_maxSpeed_desc");
             resources.ApplyResources(textBox_maxSpeed, "textBox_maxSpeed");
             resources.ApplyResources(label_minSpeed_desc, "label_minSpeed_desc");
@@ -892,6 +972,8 @@ namespace UIControls
         {
             textBox_minSpeed.Text = minSpeed.ToString();
             textBox_maxSpeed.Text = maxSpeed.ToString();
+
+            CheckSpeedErrors();
         }
 
         //检查速度限制中的错误
@@ -945,6 +1027,20 @@ namespace UIControls
                 pictureBox_errorTip_maxSpeed.Visible = false;
             }
 
+        }
+
+        public bool IsTextBoxEdited()
+        {
+            // This reports focus only. A focused box counts as being edited even if its text has
+            // not changed.
+            if (textBox_encoder1_pulse.Focused || textBox_encoder1_route.Focused 
+                || textBox_encoder2_pulse.Focused || textBox_encoder2_route.Focused 
+                || txtBx_tolerance_e1e2.Focused
+                || textBox_minSpeed.Focused || textBox_maxSpeed.Focused)
+            {
+                return true;
+            }
+            return false;
         }
 
     }
