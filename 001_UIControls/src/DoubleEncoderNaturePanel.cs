@@ -836,8 +836,8 @@ namespace UIControls
         {
             if (!(sender is TextBox)) return;
 
-            // Enter commits the value as leaving the box does, but raises onSubEnterKeyDown
-            // instead of the leave events.
+            // Enter commits the value as a text change does, but raises onSubEnterKeyDown
+            // instead of the text-change events.
             if (e.KeyCode == Keys.Control || e.KeyCode == Keys.Return)
             {
                 TextBox txBx = null;
