@@ -1,0 +1,272 @@
+// Stand-in for the report viewer of Microsoft.Reporting.WinForms (assembly Microsoft.ReportViewer.WinForms),
+// which is not available here. It declares only the members RALTAVEL's print preview (frmPrv) calls.
+// It does not lay out the report definition: RefreshReport checks that the embedded .rdlc exists and that
+// every data set it declares has a data source, then shows what it is handed: the report's name, each data
+// source's rows as text, and the images those rows point to (when external images are enabled).
+using System;
+using System.Collections.ObjectModel;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml;
+
+namespace Microsoft.Reporting.WinForms
+{
+    /// <summary>
+    /// Shows a local report: its name, the rows of its data sources and the images they point to.
+    /// </summary>
+    public class ReportViewer : Control
+    {
+        private readonly LocalReport localReport = new LocalReport();
+        private readonly ServerReport serverReport = new ServerReport();
+
+        public ReportViewer()
+        {
+            BackColor = SystemColors.Window;
+        }
+
+        public LocalReport LocalReport
+        {
+            get { return localReport; }
+        }
+
+        public ServerReport ServerReport
+        {
+            get { return serverReport; }
+        }
+
+        /// <summary>
+        /// Rebuilds the view from the local report as it is now.
+        /// </summary>
+        public void RefreshReport()
+        {
+            SuspendLayout();
+            ClearView();
+
+            StringBuilder text = new StringBuilder();
+            FlowLayoutPanel pictures = new FlowLayoutPanel();
+            pictures.Dock = DockStyle.Fill;
+            pictures.AutoScroll = true;
+
+            string error = localReport.CheckDefinition();
+            if (error != null)
+            {
+                text.AppendLine(error);
+            }
+            else
+            {
+                foreach (ReportDataSource ds in localReport.DataSources)
+                {
+                    text.AppendLine("[" + ds.Name + "]");
+                    DataTable table = ds.Value as DataTable;
+                    if (table == null || table.Rows.Count == 0)
+                    {
+                        text.AppendLine("(no rows)");
+                        continue;
+                    }
+                    for (int r = 0; r < table.Rows.Count; r++)
+                    {
+                        if (r > 0)
+                            text.AppendLine();
+                        foreach (DataColumn col in table.Columns)
+                        {
+                            string value = Convert.ToString(table.Rows[r][col]);
+                            if (IsImageLink(value))
+                            {
+                                if (localReport.EnableExternalImages)
+                                    pictures.Controls.Add(MakePicture(col.ColumnName, value));
+                                else
+                                    text.AppendLine(col.ColumnName + ": (external images disabled)");
+                            }
+                            else
+                            {
+                                text.AppendLine(col.ColumnName + ": " + value);
+                            }
+                        }
+                    }
+                }
+            }
+
+            TextBox rows = new TextBox();
+            rows.Multiline = true;
+            rows.ReadOnly = true;
+            rows.ScrollBars = ScrollBars.Vertical;
+            rows.Dock = DockStyle.Left;
+            rows.Width = 360;
+            rows.Text = text.ToString();
+
+            Label title = new Label();
+            title.Dock = DockStyle.Top;
+            title.Height = 24;
+            title.Font = new Font(Font, FontStyle.Bold);
+            title.Text = localReport.ReportEmbeddedResource;
+
+            // Docking goes from the last added control to the first.
+            Controls.Add(pictures);
+            Controls.Add(rows);
+            Controls.Add(title);
+            ResumeLayout(true);
+        }
+
+        private void ClearView()
+        {
+            while (Controls.Count > 0)
+            {
+                Control c = Controls[0];
+                Controls.RemoveAt(0);
+                c.Dispose();
+            }
+        }
+
+        private static bool IsImageLink(string value)
+        {
+            return value.StartsWith("file:", StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
+        /// A captioned picture of the file a "file:" link names. The link's path is used as written
+        /// first (so it names the same file its writer saved, whatever the separators), then as a URI.
+        /// </summary>
+        private static Control MakePicture(string caption, string link)
+        {
+            Panel box = new Panel();
+            box.Size = new Size(206, 226);
+            PictureBox pb = new PictureBox();
+            pb.Bounds = new Rectangle(2, 2, 200, 200);
+            pb.SizeMode = PictureBoxSizeMode.Zoom;
+            pb.BorderStyle = BorderStyle.FixedSingle;
+            Label lb = new Label();
+            lb.Bounds = new Rectangle(2, 204, 200, 20);
+            lb.TextAlign = ContentAlignment.MiddleCenter;
+            lb.Text = caption;
+
+            string path = link.Substring(link.StartsWith("file:///", StringComparison.OrdinalIgnoreCase) ? 8 : 5);
+            if (!File.Exists(path))
+            {
+                Uri uri;
+                if (Uri.TryCreate(link, UriKind.Absolute, out uri) && uri.IsFile)
+                    path = uri.LocalPath;
+            }
+            try
+            {
+                using (MemoryStream ms = new MemoryStream(File.ReadAllBytes(path)))
+                using (Image img = Image.FromStream(ms))
+                {
+                    pb.Image = new Bitmap(img);
+                }
+            }
+            catch (Exception)
+            {
+                lb.Text = caption + " (not found)";
+            }
+            box.Controls.Add(pb);
+            box.Controls.Add(lb);
+            box.Disposed += (s, e) => { if (pb.Image != null) pb.Image.Dispose(); };
+            return box;
+        }
+    }
+
+    /// <summary>
+    /// A report defined by an .rdlc embedded in the assembly that names it, fed by data sources.
+    /// </summary>
+    public class LocalReport
+    {
+        private string reportEmbeddedResource;
+        private Assembly resourceAssembly;
+        private readonly ReportDataSourceCollection dataSources = new ReportDataSourceCollection();
+
+        /// <summary>
+        /// Name of the embedded report definition, looked up in the assembly that sets it.
+        /// </summary>
+        public string ReportEmbeddedResource
+        {
+            get { return reportEmbeddedResource; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                reportEmbeddedResource = value;
+                resourceAssembly = Assembly.GetCallingAssembly();
+            }
+        }
+
+        public bool EnableExternalImages { get; set; }
+
+        public ReportDataSourceCollection DataSources
+        {
+            get { return dataSources; }
+        }
+
+        /// <summary>
+        /// Null when the definition can be read and every data set it declares has a data source;
+        /// otherwise what is wrong.
+        /// </summary>
+        internal string CheckDefinition()
+        {
+            if (string.IsNullOrEmpty(reportEmbeddedResource))
+                return "No report definition has been specified.";
+            Stream s = resourceAssembly == null ? null : resourceAssembly.GetManifestResourceStream(reportEmbeddedResource);
+            if (s == null)
+                return "The report definition '" + reportEmbeddedResource + "' is not embedded in "
+                    + (resourceAssembly == null ? "any assembly" : resourceAssembly.GetName().Name) + ".";
+            XmlDocument doc = new XmlDocument();
+            try
+            {
+                using (s)
+                    doc.Load(s);
+            }
+            catch (XmlException ex)
+            {
+                return "The report definition '" + reportEmbeddedResource + "' is not valid: " + ex.Message;
+            }
+            foreach (XmlElement ds in doc.GetElementsByTagName("DataSet"))
+            {
+                string name = ds.GetAttribute("Name");
+                bool supplied = false;
+                foreach (ReportDataSource rds in dataSources)
+                {
+                    if (rds.Name == name)
+                        supplied = true;
+                }
+                if (!supplied)
+                    return "No data source has been supplied for the data set '" + name + "'.";
+            }
+            return null;
+        }
+    }
+
+    public class ReportDataSourceCollection : Collection<ReportDataSource>
+    {
+    }
+
+    /// <summary>
+    /// Stands in for the server-side report; only its token is set.
+    /// </summary>
+    public class ServerReport
+    {
+        public string BearerToken { get; set; }
+    }
+
+    /// <summary>
+    /// A named table that feeds the report data set of the same name.
+    /// </summary>
+    public class ReportDataSource
+    {
+        public ReportDataSource()
+        {
+        }
+
+        public ReportDataSource(string name, DataTable value)
+        {
+            Name = name;
+            Value = value;
+        }
+
+        public string Name { get; set; }
+
+        public object Value { get; set; }
+    }
+}
