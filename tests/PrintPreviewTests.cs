@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Xml;
 using Microsoft.Reporting.WinForms;
@@ -15,11 +16,23 @@ namespace RALTAVEL.Tests
     {
         const BindingFlags Inst = BindingFlags.Instance | BindingFlags.NonPublic;
 
-        /// <summary>frmPrv writes N.bmp next to the running program, here the test host: remove them.</summary>
+        [DllImport("libc")]
+        static extern int unlink(string path);
+
+        /// <summary>
+        /// frmPrv writes N.bmp next to the running program, here the test host: remove them. Under Mono the
+        /// imaging library saves the name as written, which System.IO no longer reaches with MONO_IOMAP set.
+        /// </summary>
         public void Dispose()
         {
             for (int i = 0; i < 16; i++)
-                File.Delete(Application.StartupPath + "\\" + i + ".bmp");
+            {
+                string f = Application.StartupPath + "\\" + i + ".bmp";
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    unlink(f);
+                else
+                    File.Delete(f);
+            }
         }
 
         /// <summary>frmPrv as the main window builds it, after its Load handler ran.</summary>
@@ -45,12 +58,11 @@ namespace RALTAVEL.Tests
             return "file:///" + Application.StartupPath + "\\" + i + ".bmp";
         }
 
-        /// <summary>The file a row's image link names, the way the report reads it.</summary>
+        /// <summary>The file a row's image link names, opened as the report opens it.</summary>
         static Bitmap Picture(DataRow row, int i)
         {
             string link = (string)row["Image" + i];
-            using (var ms = new MemoryStream(File.ReadAllBytes(link.Substring("file:///".Length))))
-                return new Bitmap(ms);
+            return new Bitmap(link.Substring("file:///".Length));
         }
 
         static void SetCase(ProjectSerialize ps, int i, byte z1, byte z2, byte z3, byte z4)

@@ -128,8 +128,9 @@ namespace Microsoft.Reporting.WinForms
         }
 
         /// <summary>
-        /// A captioned picture of the file a "file:" link names. The link's path is used as written
-        /// first (so it names the same file its writer saved, whatever the separators), then as a URI.
+        /// A captioned picture of the file a "file:" link names. The link's path is tried as written
+        /// first, then as a URI. Files are opened through the imaging library, as the writer saved them,
+        /// because under Mono its file names are not remapped like those of System.IO (MONO_IOMAP).
         /// </summary>
         private static Control MakePicture(string caption, string link)
         {
@@ -144,29 +145,35 @@ namespace Microsoft.Reporting.WinForms
             lb.TextAlign = ContentAlignment.MiddleCenter;
             lb.Text = caption;
 
-            string path = link.Substring(link.StartsWith("file:///", StringComparison.OrdinalIgnoreCase) ? 8 : 5);
-            if (!File.Exists(path))
+            pb.Image = LoadImage(link.Substring(link.StartsWith("file:///", StringComparison.OrdinalIgnoreCase) ? 8 : 5));
+            if (pb.Image == null)
             {
                 Uri uri;
                 if (Uri.TryCreate(link, UriKind.Absolute, out uri) && uri.IsFile)
-                    path = uri.LocalPath;
+                    pb.Image = LoadImage(uri.LocalPath);
             }
-            try
-            {
-                using (MemoryStream ms = new MemoryStream(File.ReadAllBytes(path)))
-                using (Image img = Image.FromStream(ms))
-                {
-                    pb.Image = new Bitmap(img);
-                }
-            }
-            catch (Exception)
-            {
+            if (pb.Image == null)
                 lb.Text = caption + " (not found)";
-            }
             box.Controls.Add(pb);
             box.Controls.Add(lb);
             box.Disposed += (s, e) => { if (pb.Image != null) pb.Image.Dispose(); };
             return box;
+        }
+
+        /// <summary>
+        /// A copy of the image in the file (the file stays unlocked), or null.
+        /// </summary>
+        private static Image LoadImage(string path)
+        {
+            try
+            {
+                using (Bitmap b = new Bitmap(path))
+                    return new Bitmap(b);
+            }
+            catch (Exception)
+            {
+                return null;
+            }
         }
     }
 
