@@ -4,6 +4,7 @@
 // every data set it declares has a data source, then shows what it is handed: the report's name, each data
 // source's rows as text, and the images those rows point to (when external images are enabled).
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data;
 using System.Drawing;
@@ -48,9 +49,7 @@ namespace Microsoft.Reporting.WinForms
             ClearView();
 
             StringBuilder text = new StringBuilder();
-            FlowLayoutPanel pictures = new FlowLayoutPanel();
-            pictures.Dock = DockStyle.Fill;
-            pictures.AutoScroll = true;
+            List<Control> pictures = new List<Control>();
 
             string error = localReport.CheckDefinition();
             if (error != null)
@@ -78,7 +77,7 @@ namespace Microsoft.Reporting.WinForms
                             if (IsImageLink(value))
                             {
                                 if (localReport.EnableExternalImages)
-                                    pictures.Controls.Add(MakePicture(col.ColumnName, value));
+                                    pictures.Add(MakePicture(col.ColumnName, value));
                                 else
                                     text.AppendLine(col.ColumnName + ": (external images disabled)");
                             }
@@ -96,7 +95,7 @@ namespace Microsoft.Reporting.WinForms
             rows.ReadOnly = true;
             rows.ScrollBars = ScrollBars.Vertical;
             rows.Dock = DockStyle.Left;
-            rows.Width = 360;
+            rows.Width = 300;
             rows.Text = text.ToString();
 
             Label title = new Label();
@@ -106,7 +105,7 @@ namespace Microsoft.Reporting.WinForms
             title.Text = localReport.ReportEmbeddedResource;
 
             // Docking goes from the last added control to the first.
-            Controls.Add(pictures);
+            Controls.Add(MakeGrid(pictures));
             Controls.Add(rows);
             Controls.Add(title);
             ResumeLayout(true);
@@ -128,6 +127,26 @@ namespace Microsoft.Reporting.WinForms
         }
 
         /// <summary>
+        /// The pictures in a square-ish grid that fills the space left.
+        /// </summary>
+        private static Control MakeGrid(List<Control> pictures)
+        {
+            TableLayoutPanel grid = new TableLayoutPanel();
+            grid.Dock = DockStyle.Fill;
+            int cols = Math.Max(1, (int)Math.Ceiling(Math.Sqrt(pictures.Count)));
+            int rows = Math.Max(1, (pictures.Count + cols - 1) / cols);
+            grid.ColumnCount = cols;
+            grid.RowCount = rows;
+            for (int c = 0; c < cols; c++)
+                grid.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100f / cols));
+            for (int r = 0; r < rows; r++)
+                grid.RowStyles.Add(new RowStyle(SizeType.Percent, 100f / rows));
+            for (int i = 0; i < pictures.Count; i++)
+                grid.Controls.Add(pictures[i], i % cols, i / cols);
+            return grid;
+        }
+
+        /// <summary>
         /// A captioned picture of the file a "file:" link names. The link's path is tried as written
         /// first, then as a URI. Files are opened through the imaging library, as the writer saved them,
         /// because under Mono its file names are not remapped like those of System.IO (MONO_IOMAP).
@@ -135,13 +154,14 @@ namespace Microsoft.Reporting.WinForms
         private static Control MakePicture(string caption, string link)
         {
             Panel box = new Panel();
-            box.Size = new Size(206, 226);
+            box.Dock = DockStyle.Fill;
             PictureBox pb = new PictureBox();
-            pb.Bounds = new Rectangle(2, 2, 200, 200);
+            pb.Dock = DockStyle.Fill;
             pb.SizeMode = PictureBoxSizeMode.Zoom;
             pb.BorderStyle = BorderStyle.FixedSingle;
             Label lb = new Label();
-            lb.Bounds = new Rectangle(2, 204, 200, 20);
+            lb.Dock = DockStyle.Bottom;
+            lb.Height = 18;
             lb.TextAlign = ContentAlignment.MiddleCenter;
             lb.Text = caption;
 
@@ -155,7 +175,7 @@ namespace Microsoft.Reporting.WinForms
             if (pb.Image == null)
                 lb.Text = caption + " (not found)";
             box.Controls.Add(pb);
-            box.Controls.Add(lb);
+            box.Controls.Add(lb);       // docked first: the picture fills what the caption leaves
             box.Disposed += (s, e) => { if (pb.Image != null) pb.Image.Dispose(); };
             return box;
         }
