@@ -388,8 +388,8 @@ namespace RALTAVEL
                                 return;
                             }
                         }
-                        // Points closer than 50 are rejected on this path.
-                        if (radius < 50)
+                        // Points closer than 5 are rejected on this path.
+                        if (radius < 5)
                         {
                             MessageBox.Show(Properties.Resources.distanceMustGreatThan);
                             return;
@@ -675,7 +675,7 @@ namespace RALTAVEL
                         {
                             if (radius > Program.dLaserZone1Distance)
                             {
-                                MessageBox.Show(Properties.Resources.pointInputError);
+                                MessageBox.Show(Properties.Resources.poingOutOfRange);
                                 return;
                             }
                         }
@@ -685,7 +685,7 @@ namespace RALTAVEL
                             {
                                 if (radius > Program.dLaserZone2Distance)
                                 {
-                                    MessageBox.Show(Properties.Resources.pointInputError);
+                                    MessageBox.Show(Properties.Resources.poingOutOfRange);
                                     return;
                                 }
                             }
@@ -693,7 +693,7 @@ namespace RALTAVEL
                             {
                                 if (radius > Program.dLaserZone1Distance)
                                 {
-                                    MessageBox.Show(Properties.Resources.pointInputError);
+                                    MessageBox.Show(Properties.Resources.poingOutOfRange);
                                     return;
                                 }
                             }
@@ -702,7 +702,7 @@ namespace RALTAVEL
                         {
                             if (radius > Program.dLaserZone3Distance)
                             {
-                                MessageBox.Show(Properties.Resources.pointInputError);
+                                MessageBox.Show(Properties.Resources.poingOutOfRange);
                                 return;
                             }
                         }
@@ -811,6 +811,8 @@ namespace RALTAVEL
             this.iCurstep = this.alEdit.Count - 1;      // 编辑序号
             this.toolStripButton1.Enabled = true;
             this.toolStripButton1.Image=global::RALTAVEL.Properties.Resources.撤销;
+            this.toolStripButton2.Enabled = false;
+            toolStripButton2.Image = global::RALTAVEL.Properties.Resources.恢复禁;
         }
         /// <summary>
         /// 点击列表头部排序事件：升序或者降序
@@ -921,6 +923,10 @@ namespace RALTAVEL
             double tempA = 0;
             double.TryParse(this.txtAgl.Text, out tempA);
             tempA -= Program.dAngleResolution;
+            if (!this.btAddAgl.Enabled)
+            {
+                this.btAddAgl.Enabled = true;
+            }
             // The lower end of the angle is -dStartAngle.
             if (tempA <= -Program.dStartAngle)
             {

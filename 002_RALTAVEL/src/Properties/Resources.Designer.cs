@@ -505,6 +505,24 @@ namespace RALTAVEL.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to 工作模式:.
+        /// </summary>
+        internal static string workMode {
+            get {
+                return ResourceManager.GetString("workMode", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to 项目文件 (*.rpj)|*.rpj|所有文件 (*.*)|*.*.
+        /// </summary>
+        internal static string projectFileFilter {
+            get {
+                return ResourceManager.GetString("projectFileFilter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap errorsymbol {
