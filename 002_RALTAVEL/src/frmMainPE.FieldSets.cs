@@ -94,11 +94,11 @@ namespace RALTAVEL
             pnlFieldSetTools.Dock = DockStyle.Top;
             pnlFieldSetTools.Height = 36;
             lbWorkMode = new Label { Name = "lbWorkMode", AutoSize = true, Location = new Point(8, 11) };
-            cmbWorkMode = new ComboBox { Name = "cmbWorkMode", DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(80, 7), Width = 260 };
-            cmbField = new ComboBox { Name = "cmbField", DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(350, 7), Width = 120 };
-            btEditField = new Button { Name = "btEditField", Location = new Point(480, 5), Size = new Size(130, 25), Enabled = false };
-            btUndoFieldSet = new Button { Name = "btUndoFieldSet", Location = new Point(620, 5), Size = new Size(80, 25), TextImageRelation = TextImageRelation.ImageBeforeText };
-            btRedoFieldSet = new Button { Name = "btRedoFieldSet", Location = new Point(705, 5), Size = new Size(80, 25), TextImageRelation = TextImageRelation.ImageBeforeText };
+            cmbWorkMode = new ComboBox { Name = "cmbWorkMode", DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(90, 7), Width = 320 };
+            cmbField = new ComboBox { Name = "cmbField", DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(420, 7), Width = 140 };
+            btEditField = new Button { Name = "btEditField", Location = new Point(570, 5), Size = new Size(140, 25), Enabled = false };
+            btUndoFieldSet = new Button { Name = "btUndoFieldSet", Location = new Point(720, 5), Size = new Size(80, 25), TextImageRelation = TextImageRelation.ImageBeforeText };
+            btRedoFieldSet = new Button { Name = "btRedoFieldSet", Location = new Point(805, 5), Size = new Size(80, 25), TextImageRelation = TextImageRelation.ImageBeforeText };
             pnlFieldSetTools.Controls.AddRange(new Control[] { lbWorkMode, cmbWorkMode, cmbField, btEditField, btUndoFieldSet, btRedoFieldSet });
 
             cmbWorkMode.SelectionChangeCommitted += cmbWorkMode_SelectionChangeCommitted;
