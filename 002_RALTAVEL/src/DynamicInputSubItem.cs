@@ -216,8 +216,9 @@ namespace RALTAVEL
                     tbMaxSpeed.Text = dynamicInputSignal.maxSpeed.ToString();
                     tbMinSpeed.Enabled = true;
                     tbMaxSpeed.Enabled = true;
-                    // Borders reuse the error codes from the last check; they are not recomputed
-                    // here.
+                    // Both error codes are rechecked against the stored values before the borders
+                    // are drawn.
+                    UpdateTextValue_speedValue(tbMinSpeed, "minVelocity", true);
                     if(m_nErrorType_minSpeed==-1)
                     {
                         panelEx_min.BorderColor = Color.DimGray;

@@ -512,6 +512,7 @@ namespace RALTAVEL
                     }
                     lbField1.Text = Properties.Resources.protectZone1;
                     lbField2.Text = Properties.Resources.protectZone2;
+                    lbField2.Visible = true;
                     lbField3.Visible = false;
                     pbFiled1.Location = new System.Drawing.Point(138, 5);
                     pbFiled2.Location = new System.Drawing.Point(242, 5);

@@ -424,15 +424,15 @@ namespace RALTAVEL
             field3RectPoints[2].Y = field3BoundaryCenter.Y + 25.0f;
             field3RectPoints[3].X = field3BoundaryCenter.X - 50.0f;
             field3RectPoints[3].Y = field3BoundaryCenter.Y + 25.0f;
-            // Built from Location and the Width set just above, so it must come after that line.
-            // It is taken once and does not follow later moves or resizes.
-            boundaryRectPoints[0] = Location;
-            boundaryRectPoints[1].X = Location.X + Width;
-            boundaryRectPoints[1].Y = Location.Y;
-            boundaryRectPoints[2].X = Location.X + Width;
-            boundaryRectPoints[2].Y = Location.Y + Height - 3;
-            boundaryRectPoints[3].X = Location.X;
-            boundaryRectPoints[3].Y = Location.Y + Height - 3;
+            // Built in the row's own client coordinates from the Width set just above, so it must
+            // come after that line. It is taken once and does not follow later resizes.
+            boundaryRectPoints[0] = Point.Empty;
+            boundaryRectPoints[1].X = Width;
+            boundaryRectPoints[1].Y = 0;
+            boundaryRectPoints[2].X = Width;
+            boundaryRectPoints[2].Y = Height - 3;
+            boundaryRectPoints[3].X = 0;
+            boundaryRectPoints[3].Y = Height - 3;
             speed1MinRectPoints[0].X = tbSpeed1Min.Left;
             speed1MinRectPoints[0].Y = tbSpeed1Min.Top;
             speed1MinRectPoints[1].X = tbSpeed1Min.Right;
@@ -821,12 +821,15 @@ namespace RALTAVEL
         {
             // The parameter is not read; a manager for this type under the current UI culture
             // applies the texts instead. Only the error label and images are re-applied, and the
-            // combo box items are rebuilt from Properties.Resources.
+            // combo box items are rebuilt from Properties.Resources and selected again.
             ComponentResourceManager resources = new ComponentResourceManager(typeof(MonitorCaseItem));
             resources.ApplyResources(this.label_mcitem_item_error, "label_mcitem_item_error");
             resources.ApplyResources(this.pictureBox_mcitem_item_error, "pictureBox_mcitem_item_error");
             resources.ApplyResources(this.pictureBox_mcitem_name_error, "pictureBox_mcitem_name_error");
             InitialContourFieldGroupList();
+            UpdateDynamicState();
+            UpdatContourState();
+            UpdateFieldState();
             // Update paints only what is already invalidated and does not invalidate by itself.
             this.Update();
         }
@@ -1104,14 +1107,14 @@ namespace RALTAVEL
             DrawAxis(graphics, System.Drawing.Pens.Blue, contourOriginCenter, width, upHeight, downHeight);
             DrawBoundaryRect(graphics, System.Drawing.Pens.Blue, contourRectPoints);
             // contourDetectionFieldList must hold at least four entries whenever an index of 0..3
-            // is stored. The scale follows the same fit rule as DrawShape, and Draw receives it
+            // is stored. The scale follows the same fit rule as DrawShape, and DrawInSmallView receives it
             // multiplied by 100.
             if (monitorCase.contourDetectIndex >= 0 && monitorCase.contourDetectIndex < 4)
             {
                 RectangleF boundRect = GetBoundRectangle(contourDetectionFieldList[monitorCase.contourDetectIndex].pfContourField);
                 float fScale = GetScaleFactor(boundRect, width, upHeight, downHeight);
                 //绘制轮廓场形状
-                contourDetectionFieldList[monitorCase.contourDetectIndex].Draw(graphics, contourOriginCenter, 0, fScale*100);
+                contourDetectionFieldList[monitorCase.contourDetectIndex].DrawInSmallView(graphics, contourOriginCenter, 0, fScale*100);
             }
         }
         //绘制字段组
