@@ -111,6 +111,7 @@ namespace RALTAVEL.Tests
         public void StaticInput_RowAndEditorCycleTheSameCase()
         {
             Case(0).staticInputCondition[0] = (byte)StaticInput.HighLevel;
+            Case(0).staticInputCondition[1] = 0;                    // input B not used
             form.ShowProject();
             ShowCases();
             MonitorCaseItem row = form.caseItems[0];
@@ -139,7 +140,7 @@ namespace RALTAVEL.Tests
             Assert.Same(form.caseItems[1], form.selectedCaseItem);
             Assert.True(form.caseItems[1].IsSelected && !row.IsSelected);
             Assert.Same(Case(1).staticInputCondition, editor.StaticInputSignals);
-            Assert.False(editor.bnStaticInputA.Enabled);
+            Assert.Equal("/", editor.bnStaticInputA.Text);
         }
 
         [Fact]
@@ -148,7 +149,6 @@ namespace RALTAVEL.Tests
             form.ps.encoderCfg.minSpeed = -2000;
             form.ps.encoderCfg.maxSpeed = 2000;
             DynamicInputCondition speed = Case(0).dynamicInputCondition[0];
-            speed.minSpeed = speed.maxSpeed = (int)DynamicInput.Always;
             form.ShowProject();
             ShowCases();
             MonitorCaseItem row = form.caseItems[0];

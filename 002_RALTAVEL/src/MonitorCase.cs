@@ -10,9 +10,11 @@ namespace RALTAVEL
     {
         public int caseNo;
         public string caseName;                                 // 最多32个字符
-        public byte[] staticInputCondition = new byte[6];       // A-F：0未使用 1高 2低 3忽略
-        public DynamicInputCondition[] dynamicInputCondition =
-            new DynamicInputCondition[] { new DynamicInputCondition(), new DynamicInputCondition() };
+        public byte[] staticInputCondition = { 3, 3, 3, 3, 3, 3 };    // A-F：0未使用 1高 2低 3忽略；新实例均为忽略
+        public DynamicInputCondition[] dynamicInputCondition =      // 新实例两个速度均为“总是”
+            new DynamicInputCondition[] {
+                new DynamicInputCondition { minSpeed = (int)DynamicInput.Always, maxSpeed = (int)DynamicInput.Always },
+                new DynamicInputCondition { minSpeed = (int)DynamicInput.Always, maxSpeed = (int)DynamicInput.Always } };
         public int fieldSetIndex = FieldSet.Unselected;
         public int contourDetectIndex = ContourDetectionField.Unused;
 

@@ -57,6 +57,12 @@ namespace RALTAVEL
             flpCaseEditors.Controls.Add(caseSpeed2);
             flpCaseEditors.Controls.Add(caseFieldSet);
             flpCaseEditors.Controls.Add(caseContour);
+            // 区域组和轮廓场在其它页上编辑，回到本页时重画编辑控件的预览（行在 Paint 中直接读取）
+            tabControl1.SelectedIndexChanged += (s, e) =>
+            {
+                if (tabControl1.SelectedTab == tabCases)
+                    BindCaseEditors();
+            };
         }
 
         /// <summary>
