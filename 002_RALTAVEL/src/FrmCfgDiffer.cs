@@ -126,7 +126,7 @@ namespace RALTAVEL
                 {
                     if (psConfiged.Encoder34Enable())
                     {
-                        if (!psCurrent.Encoder12CfgEquals(psConfiged))
+                        if (!psCurrent.Encoder34CfgEquals(psConfiged))
                         {
                             flowLayoutPanel1.Controls.Add(new CmpText(Resources.EncoderString + "34",
                                 psCurrent.Encoder34Info(),psConfiged.Encoder34Info()));

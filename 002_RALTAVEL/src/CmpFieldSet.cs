@@ -1,0 +1,46 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace RALTAVEL
+{
+    /// <summary>
+    /// 配置差异的一行：当前配置和设备内配置的同一区域组，各用一个 FieldSetView 绘制
+    /// </summary>
+    public class CmpFieldSet : UserControl
+    {
+        private Label lbItem;
+        private PictureBox pbMark;
+        internal FieldSetView fsvCur;
+        internal FieldSetView fsvCfg;
+
+        public CmpFieldSet(FieldSet cur, FieldSet cfg, int workMode)
+        {
+            Size = new Size(CmpText.RowWidth, 108);
+            Margin = new Padding(3, 1, 3, 1);
+            BackColor = Color.White;
+
+            pbMark = new PictureBox();
+            pbMark.Location = new Point(4, 4);
+            pbMark.Size = new Size(16, 16);
+            pbMark.Image = Properties.Resources.errorsymbol;
+
+            lbItem = new Label();
+            lbItem.AutoSize = false;
+            lbItem.Location = new Point(CmpText.ItemLeft, 4);
+            lbItem.Size = new Size(CmpText.CurLeft - CmpText.ItemLeft - 6, 20);
+            lbItem.Text = Properties.Resources.zoneGroup + " " + cur.fieldName;
+
+            fsvCur = new FieldSetView(cur, workMode);
+            fsvCur.Location = new Point(CmpText.CurLeft, 4);
+            fsvCur.Size = new Size(120, 100);
+            fsvCfg = new FieldSetView(cfg, workMode);
+            fsvCfg.Location = new Point(CmpText.CfgLeft, 4);
+            fsvCfg.Size = new Size(120, 100);
+
+            Controls.Add(pbMark);
+            Controls.Add(lbItem);
+            Controls.Add(fsvCur);
+            Controls.Add(fsvCfg);
+        }
+    }
+}
