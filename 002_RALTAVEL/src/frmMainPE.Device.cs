@@ -652,7 +652,7 @@ namespace RALTAVEL
         /// </summary>
         private void EndRequest(DeviceRequest req, bool overTime, bool lost)
         {
-            if (lost)
+            if (lost && linkState != 2)
             {
                 communictionMode = linkState;
             }
