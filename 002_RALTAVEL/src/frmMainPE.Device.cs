@@ -116,6 +116,7 @@ namespace RALTAVEL
             timerDeviceState.Interval = 500;
             timerDeviceState.Tick += (s, e) => ShowDeviceState();
             timerDeviceState.Start();
+            Disposed += (s, e) => timerDeviceState.Dispose();
         }
 
         private void tsmiConnect_Click(object sender, EventArgs e)
@@ -173,6 +174,7 @@ namespace RALTAVEL
                 }
                 s.EndConnect(ar);
                 s.NoDelay = true;
+                s.SendTimeout = deviceTimeout;
             }
             catch
             {
