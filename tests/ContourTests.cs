@@ -165,45 +165,53 @@ namespace RALTAVEL.Tests
         }
 
         /// <summary>
-        /// Undo walks back to the empty contour before the first step, redo walks forward again,
-        /// and a step added after an undo drops the steps that could have been redone.
+        /// The page keeps a ContourEditStepsInfo per field: undo after the tile's X brings the
+        /// lines (as copies) and their zones back, redo clears again, and a new clear after an
+        /// undo drops what could have been redone. Undo stops at the state the page opened with.
         /// </summary>
         [Fact]
-        public void ContourEditStepsUndoAndRedo()
+        public void ContourEditStepsUndoAndRedoTheTilesClear()
         {
-            var steps = new ContourEditStepsInfo(0);
-            var lineA = Line(0, 1000, 500, 1000);
-            ContourEditStep a = new ContourEditStep();
-            a.Initilize();
-            a.AddLine(lineA.Clone());
-            ContourEditStep b = new ContourEditStep();
-            b.Initilize();
-            b.AddLine(lineA.Clone());
-            b.AddLine(Line(600, 900, 900, 600));
-            steps.AddStep(a);
-            steps.AddStep(b);
-            lineA.points[0].ptf = new PointF(1, 1);                       // the snapshots are copies
+            using (var main = new frmMainPE())
+            {
+                ContourDetectionField cdf = main.ps.contourDetectionFieldList[0];
+                ContourFieldLine line = Line(-500, 800, 500, 800);
+                cdf.contourFieldLines.Add(line);
+                cdf.positiveTolerance = 100;
+                main.ShowProject();
+                ContourDetectionFieldView tile = main.contourFieldViews[0];
+                Call(main, "contourFieldView_Click", tile, EventArgs.Empty);
+                Button undo = Get<Button>(main, "btUndoContour"), redo = Get<Button>(main, "btRedoContour");
+                Assert.False(undo.Enabled);
 
-            Assert.False(steps.CanMoveNext());
-            Assert.Equal(1, steps.PriorStep.LineCount);
-            Assert.Equal(new PointF(0, 1000), steps.CurrentEditStep[0][0].ptf);
-            Assert.True(steps.CanMovePrior());
-            Assert.Equal(0, steps.PriorStep.LineCount);                   // back to the empty contour
-            Assert.False(steps.CanMovePrior());
-            Assert.True(steps.CanMoveNext());
-            Assert.Equal(1, steps.NextStep.LineCount);
-            Assert.Equal(2, steps.NextStep.LineCount);
-            Assert.False(steps.CanMoveNext());
+                Call(tile, "bnClear_Click", Get<Button>(tile, "bnClear"), EventArgs.Empty);
+                Assert.Empty(cdf.contourFieldLines);
+                Assert.True(undo.Enabled);
 
-            ContourEditStep undone = steps.PriorStep;
-            Assert.Equal(1, undone.LineCount);
-            ContourEditStep c = new ContourEditStep();
-            c.Initilize();
-            steps.AddStep(c);
-            Assert.Equal(2, steps.Count);
-            Assert.Equal(1, steps.CurrentStepIndex);
-            Assert.False(steps.CanMoveNext());
-            Assert.Equal(1, steps.PriorStep.LineCount);
+                main.UndoContour();
+                Assert.Single(cdf.contourFieldLines);
+                Assert.NotSame(line, cdf.contourFieldLines[0]);
+                Assert.Equal(new PointF(500, 800), cdf.contourFieldLines[0][1].ptf);
+                Assert.Single(cdf.positiveToleranceZone);
+                Assert.False(undo.Enabled);
+                main.UndoContour();                                   // nothing before the opened state
+                Assert.Single(cdf.contourFieldLines);
+                Assert.True(redo.Enabled);
+
+                main.RedoContour();
+                Assert.Empty(cdf.contourFieldLines);
+                Assert.False(redo.Enabled);
+
+                main.UndoContour();
+                cdf.contourFieldLines[0].points[0].ptf = new PointF(1, 1);   // the steps hold copies
+                main.RedoContour();
+                main.UndoContour();
+                Assert.Equal(new PointF(-500, 800), cdf.contourFieldLines[0][0].ptf);
+
+                Call(tile, "bnClear_Click", Get<Button>(tile, "bnClear"), EventArgs.Empty);
+                Assert.Equal(2, main.contourEditSteps[0].Count);
+                Assert.False(redo.Enabled);
+            }
         }
 
         /// <summary>

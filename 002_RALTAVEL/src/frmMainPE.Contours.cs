@@ -1,5 +1,7 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
+using System.Windows.Forms;
 
 namespace RALTAVEL
 {
@@ -16,6 +18,12 @@ namespace RALTAVEL
         /// 选中轮廓场的正、负公差
         /// </summary>
         internal ContourToleranceView contourToleranceView;
+        /// <summary>
+        /// 每个轮廓场的撤销/恢复记录
+        /// </summary>
+        internal ContourEditStepsInfo[] contourEditSteps = new ContourEditStepsInfo[4];
+        private Button btUndoContour;
+        private Button btRedoContour;
 
         partial void InitContourPage()
         {
@@ -24,6 +32,24 @@ namespace RALTAVEL
             contourToleranceView.Location = new Point(10, 120);
             contourToleranceView.ToleranceChanged += new EventHandler(contourToleranceView_ToleranceChanged);
             tabContours.Controls.Add(contourToleranceView);
+
+            btUndoContour = new Button { Name = "btUndoContour", Location = new Point(540, 10), Size = new Size(80, 25), TextImageRelation = TextImageRelation.ImageBeforeText };
+            btRedoContour = new Button { Name = "btRedoContour", Location = new Point(540, 40), Size = new Size(80, 25), TextImageRelation = TextImageRelation.ImageBeforeText };
+            btUndoContour.Click += (s, e) => UndoContour();
+            btRedoContour.Click += (s, e) => RedoContour();
+            tabContours.Controls.Add(btUndoContour);
+            tabContours.Controls.Add(btRedoContour);
+            SetContourPageTexts();
+        }
+
+        /// <summary>
+        /// 撤销、恢复按钮的文字与点编辑窗口的相同
+        /// </summary>
+        private void SetContourPageTexts()
+        {
+            ComponentResourceManager rmEdit = new ComponentResourceManager(typeof(frmEdit));
+            btUndoContour.Text = rmEdit.GetString("toolStripButton1.Text");
+            btRedoContour.Text = rmEdit.GetString("toolStripButton2.Text");
         }
 
         /// <summary>
@@ -42,11 +68,15 @@ namespace RALTAVEL
                 view.Location = new Point(10 + i * 130, 10);
                 view.IsSelected = false;
                 view.Click += new EventHandler(contourFieldView_Click);
+                view.BoundaryCleared += new EventHandler(contourFieldView_BoundaryCleared);
                 tabContours.Controls.Add(view);
                 contourFieldViews[i] = view;
+                contourEditSteps[i] = new ContourEditStepsInfo(i);
+                AddContourEditStep(i);
             }
             contourToleranceView.ChangeContourField(null);
             contourToleranceView.BEnable = false;
+            UpdateContourUndoRedoButtons();
         }
 
         partial void AppLangContourPage(string lang)
@@ -58,6 +88,7 @@ namespace RALTAVEL
                 view.IsSelected = view.IsSelected;
             }
             contourToleranceView.AppLang(null);
+            SetContourPageTexts();
         }
 
         /// <summary>
@@ -70,6 +101,20 @@ namespace RALTAVEL
                 view.IsSelected = view == selected;
             contourToleranceView.ChangeContourField(selected.ContDetectionField);
             contourToleranceView.BEnable = true;
+            UpdateContourUndoRedoButtons();
+        }
+
+        /// <summary>
+        /// 小视图的 X 已清空该轮廓场（sender 为其中的按钮）：记下这一步
+        /// </summary>
+        private void contourFieldView_BoundaryCleared(object sender, EventArgs e)
+        {
+            int i = Array.IndexOf(contourFieldViews, ((Control)sender).Parent as ContourDetectionFieldView);
+            if (i < 0)
+                return;
+            AddContourEditStep(i);
+            SetProjectChanged(true);
+            UpdateContourUndoRedoButtons();
         }
 
         /// <summary>
@@ -83,5 +128,75 @@ namespace RALTAVEL
                     view.Invalidate();
             }
         }
+
+        #region 撤销/恢复（ContourEditStepsInfo）
+        /// <summary>
+        /// 选中的轮廓场序号，未选中为 -1
+        /// </summary>
+        private int SelectedContourIndex()
+        {
+            for (int i = 0; i < contourFieldViews.Length; i++)
+            {
+                if (contourFieldViews[i] != null && contourFieldViews[i].IsSelected)
+                    return i;
+            }
+            return -1;
+        }
+
+        /// <summary>
+        /// 记下轮廓场 i 的当前轮廓线（副本）；当前步骤之后的步骤被丢弃
+        /// </summary>
+        private void AddContourEditStep(int i)
+        {
+            ContourEditStep step = new ContourEditStep();
+            step.Initilize();
+            foreach (ContourFieldLine line in ps.contourDetectionFieldList[i].contourFieldLines)
+                step.AddLine(line.Clone());
+            contourEditSteps[i].AddStep(step);
+        }
+
+        /// <summary>
+        /// 撤销选中轮廓场的上一步（第0步是打开项目时的状态）
+        /// </summary>
+        public void UndoContour()
+        {
+            int i = SelectedContourIndex();
+            if (i < 0 || contourEditSteps[i].CurrentStepIndex <= 0)
+                return;
+            RestoreContourEditStep(i, contourEditSteps[i].PriorStep);
+        }
+
+        public void RedoContour()
+        {
+            int i = SelectedContourIndex();
+            if (i < 0 || !contourEditSteps[i].CanMoveNext())
+                return;
+            RestoreContourEditStep(i, contourEditSteps[i].NextStep);
+        }
+
+        private void RestoreContourEditStep(int i, ContourEditStep step)
+        {
+            ContourDetectionField cdf = ps.contourDetectionFieldList[i];
+            cdf.contourFieldLines.Clear();
+            for (int k = 0; k < step.LineCount; k++)
+                cdf.contourFieldLines.Add(step[k].Clone());
+            cdf.UpdatePositiveToleranceZone();
+            cdf.UpdateNegativeToleranceZone();
+            SetProjectChanged(true);
+            contourFieldViews[i].Invalidate();
+            UpdateContourUndoRedoButtons();
+        }
+
+        private void UpdateContourUndoRedoButtons()
+        {
+            int i = SelectedContourIndex();
+            bool canUndo = i >= 0 && contourEditSteps[i].CurrentStepIndex > 0;
+            bool canRedo = i >= 0 && contourEditSteps[i].CanMoveNext();
+            btUndoContour.Enabled = canUndo;
+            btUndoContour.Image = canUndo ? Properties.Resources.撤销 : Properties.Resources.撤销禁;
+            btRedoContour.Enabled = canRedo;
+            btRedoContour.Image = canRedo ? Properties.Resources.恢复 : Properties.Resources.恢复禁;
+        }
+        #endregion
     }
 }
