@@ -11,8 +11,6 @@ namespace RALTAVEL
     {
         private ContourDetectionField cdfCur;
         private ContourDetectionField cdfCfg;
-        private Label lbItem;
-        private PictureBox pbMark;
         private Panel pnCur;
         private Panel pnCfg;
         private float scale;
@@ -25,16 +23,7 @@ namespace RALTAVEL
             Margin = new Padding(3, 1, 3, 1);
             BackColor = Color.White;
 
-            pbMark = new PictureBox();
-            pbMark.Location = new Point(4, 4);
-            pbMark.Size = new Size(16, 16);
-            pbMark.Image = Properties.Resources.errorsymbol;
-
-            lbItem = new Label();
-            lbItem.AutoSize = false;
-            lbItem.Location = new Point(CmpText.ItemLeft, 4);
-            lbItem.Size = new Size(CmpText.CurLeft - CmpText.ItemLeft - 6, 20);
-            lbItem.Text = Properties.Resources.recognitionField + " " + cur.contourFieldName;
+            CmpText.AddMarkAndItem(this, Properties.Resources.recognitionField + " " + cur.contourFieldName);
 
             pnCur = NewView(CmpText.CurLeft, cur);
             pnCfg = NewView(CmpText.CfgLeft, cfg);
@@ -43,8 +32,6 @@ namespace RALTAVEL
             float extent = Math.Max(Extent(cur), Extent(cfg));
             scale = extent > 0 ? 100 * extent / (pnCur.Width / 2 - 8) : 0;
 
-            Controls.Add(pbMark);
-            Controls.Add(lbItem);
             Controls.Add(pnCur);
             Controls.Add(pnCfg);
         }

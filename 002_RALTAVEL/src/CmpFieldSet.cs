@@ -8,8 +8,6 @@ namespace RALTAVEL
     /// </summary>
     public class CmpFieldSet : UserControl
     {
-        private Label lbItem;
-        private PictureBox pbMark;
         internal FieldSetView fsvCur;
         internal FieldSetView fsvCfg;
 
@@ -19,16 +17,7 @@ namespace RALTAVEL
             Margin = new Padding(3, 1, 3, 1);
             BackColor = Color.White;
 
-            pbMark = new PictureBox();
-            pbMark.Location = new Point(4, 4);
-            pbMark.Size = new Size(16, 16);
-            pbMark.Image = Properties.Resources.errorsymbol;
-
-            lbItem = new Label();
-            lbItem.AutoSize = false;
-            lbItem.Location = new Point(CmpText.ItemLeft, 4);
-            lbItem.Size = new Size(CmpText.CurLeft - CmpText.ItemLeft - 6, 20);
-            lbItem.Text = Properties.Resources.zoneGroup + " " + cur.fieldName;
+            CmpText.AddMarkAndItem(this, Properties.Resources.zoneGroup + " " + cur.fieldName);
 
             fsvCur = new FieldSetView(cur, workMode);
             fsvCur.Location = new Point(CmpText.CurLeft, 4);
@@ -37,8 +26,6 @@ namespace RALTAVEL
             fsvCfg.Location = new Point(CmpText.CfgLeft, 4);
             fsvCfg.Size = new Size(120, 100);
 
-            Controls.Add(pbMark);
-            Controls.Add(lbItem);
             Controls.Add(fsvCur);
             Controls.Add(fsvCfg);
         }

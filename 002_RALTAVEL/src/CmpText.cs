@@ -59,6 +59,25 @@ namespace RALTAVEL
             Controls.Add(lbCfg);
         }
 
+        /// <summary>
+        /// 图形行（CmpContour、CmpFieldSet）的行首：差异标记和项目名
+        /// </summary>
+        internal static void AddMarkAndItem(Control row, string item)
+        {
+            PictureBox pbMark = new PictureBox();
+            pbMark.Location = new Point(4, 4);
+            pbMark.Size = new Size(16, 16);
+            pbMark.Image = Properties.Resources.errorsymbol;
+
+            Label lbItem = new Label();
+            lbItem.AutoSize = false;
+            lbItem.Location = new Point(ItemLeft, 4);
+            lbItem.Size = new Size(CurLeft - ItemLeft - 6, 20);
+            lbItem.Text = item;
+            row.Controls.Add(pbMark);
+            row.Controls.Add(lbItem);
+        }
+
         private static Label NewCell(string text, int left, int width, int height)
         {
             Label lb = new Label();
