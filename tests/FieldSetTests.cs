@@ -145,7 +145,6 @@ namespace RALTAVEL.Tests
             Assert.Equal(1000, fs.definedPolarDistance1[90]);
             Assert.Equal(0, Defined(fs.pfField2));
             Assert.Equal(main.PhysicsToScreen(fs.pfField1[90]), main.pFieldBounday1[90]);
-            Assert.True(main.bProjectChanged);
 
             // inside the triangle origin, (1000,0), (0,2000): filled on picMain and on the tile
             main.picMain.Size = new Size(600, 500);
@@ -284,8 +283,11 @@ namespace RALTAVEL.Tests
         public void WorkModeChoiceChangesFieldsAndRangeOfField2()
         {
             var main = NewMain();
+            main.ps.monitorCaseList[0].fieldSetIndex = 6;           // a case on zone group 7
+            main.ShowProject();
             ClickTile(main, 4);
             var mode = Get<ComboBox>(main, "cmbWorkMode");
+            Assert.Equal(2, mode.Items.Count);                      // the contour mode is no project work mode
             mode.SelectedIndex = (int)FieldWorkMode.ProtectZoneMode;
             Call(main, "cmbWorkMode_SelectionChangeCommitted");
             Assert.Equal(1, main.ps.WorkMode);
@@ -296,6 +298,12 @@ namespace RALTAVEL.Tests
             // field 2 is a second protective field in work mode 1: zone 1's range
             frmEdit fe = OpenEditor(main, 1);
             Assert.Equal(new[] { Properties.Resources.poingOutOfRange }, Add(fe, "5000", "0"));
+            fe.Dispose();
+
+            mode.SelectedIndex = 0;
+            Call(main, "cmbWorkMode_SelectionChangeCommitted");
+            Assert.Equal(2, main.ps.WorkMode);
+            Assert.Equal(3, Get<ComboBox>(main, "cmbField").Items.Count);
         }
 
         [Fact]
@@ -314,7 +322,6 @@ namespace RALTAVEL.Tests
             try
             {
                 main.SaveProject(file);
-                Assert.False(main.bProjectChanged);
                 main.OpenProject(file);
             }
             finally { File.Delete(file); }

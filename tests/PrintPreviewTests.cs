@@ -65,13 +65,15 @@ namespace RALTAVEL.Tests
             return new Bitmap(link.Substring("file:///".Length));
         }
 
+        /// <summary>Monitoring case i as the cases page edits it: a zone group and static inputs A–D.</summary>
         static void SetCase(ProjectSerialize ps, int i, byte z1, byte z2, byte z3, byte z4)
         {
-            ps.caseset[i].bEnabled = true;
-            ps.caseset[i].bZ1 = z1;
-            ps.caseset[i].bZ2 = z2;
-            ps.caseset[i].bZ3 = z3;
-            ps.caseset[i].bZ4 = z4;
+            MonitorCase mc = ps.monitorCaseList[i];
+            mc.fieldSetIndex = i;
+            mc.staticInputCondition[0] = z1;
+            mc.staticInputCondition[1] = z2;
+            mc.staticInputCondition[2] = z3;
+            mc.staticInputCondition[3] = z4;
         }
 
         /// <summary>Points of field 1 at radius r from slot 'from' to slot 'to'.</summary>
@@ -111,6 +113,7 @@ namespace RALTAVEL.Tests
             ps.restart.bExternalMonitorActive = true;
             SetCase(ps, 0, 1, 2, 3, 0);
             SetCase(ps, 15, 0, 0, 1, 1);
+            ps.monitorCaseList[1].staticInputCondition[0] = 1;     // inputs, but no zone group
 
             using (frmPrv fp = LoadPreview(ps))
             {

@@ -21,7 +21,6 @@ namespace RALTAVEL
         public Resolution resolution = new Resolution();
         public Restart restart = new Restart();
         public int EchoData = 1;                        // 1 = 第一次回波
-        public CaseSet[] caseset = new CaseSet[16];
 
         public string ModelNumber = "";
         public string DeviceName = "";
@@ -37,9 +36,30 @@ namespace RALTAVEL
             for (int i = 0; i < 4; i++)
                 contourDetectionFieldList.Add(new ContourDetectionField((i + 1).ToString()));
             for (int i = 0; i < 16; i++)
-            {
                 monitorCaseList.Add(new MonitorCase(i + 1));
-                caseset[i] = new CaseSet();
+        }
+
+        /// <summary>
+        /// 打印预览的16个场景：场景 i 为监控实例 i，四个输入为其静态输入 A–D，选了区域组的实例才启用
+        /// </summary>
+        public CaseSet[] caseset
+        {
+            get
+            {
+                CaseSet[] cs = new CaseSet[16];
+                for (int i = 0; i < 16; i++)
+                {
+                    cs[i] = new CaseSet();
+                    if (i >= monitorCaseList.Count)
+                        continue;
+                    MonitorCase mc = monitorCaseList[i];
+                    cs[i].bEnabled = mc.fieldSetIndex != FieldSet.Unselected;
+                    cs[i].bZ1 = mc.staticInputCondition[0];
+                    cs[i].bZ2 = mc.staticInputCondition[1];
+                    cs[i].bZ3 = mc.staticInputCondition[2];
+                    cs[i].bZ4 = mc.staticInputCondition[3];
+                }
+                return cs;
             }
         }
 

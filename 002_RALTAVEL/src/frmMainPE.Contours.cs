@@ -113,7 +113,6 @@ namespace RALTAVEL
             if (i < 0)
                 return;
             AddContourEditStep(i);
-            SetProjectChanged(true);
             UpdateContourUndoRedoButtons();
         }
 
@@ -182,7 +181,6 @@ namespace RALTAVEL
                 cdf.contourFieldLines.Add(step[k].Clone());
             cdf.UpdatePositiveToleranceZone();
             cdf.UpdateNegativeToleranceZone();
-            SetProjectChanged(true);
             contourFieldViews[i].Invalidate();
             UpdateContourUndoRedoButtons();
         }

@@ -40,10 +40,6 @@ namespace RALTAVEL
         /// </summary>
         public bool bPointsEdited;
         /// <summary>
-        /// 项目自上次打开/保存之后是否改变
-        /// </summary>
-        public bool bProjectChanged;
-        /// <summary>
         /// 打开的区域组三个区域的屏幕坐标，每个角度步一个点，PointF.Empty 表示未定义
         /// </summary>
         public PointF[] pFieldBounday1 = new PointF[Program.iPointCount];
@@ -68,6 +64,8 @@ namespace RALTAVEL
         private PointF pViewOrigin;             // 扫描仪在 picMain 上的位置
         private string projectFileName;
         private string sTitle;
+        // 工作模式选择的位置 → ps.WorkMode（轮廓识别模式只用于监控实例的识别场列，不是项目的工作模式）
+        private static readonly int[] workModes = { (int)FieldWorkMode.ProtectWarningZoneMode, (int)FieldWorkMode.ProtectZoneMode };
 
         partial void InitFieldSetPage()
         {
@@ -160,10 +158,9 @@ namespace RALTAVEL
             btRedoFieldSet.Text = rmEdit.GetString("toolStripButton2.Text");
 
             cmbWorkMode.Items.Clear();
-            cmbWorkMode.Items.Add(Properties.Resources.contourFieldText);                   // FieldWorkMode.ContourRecognitionMode
-            cmbWorkMode.Items.Add(Properties.Resources.protectZone1 + " + " + Properties.Resources.protectZone2);     // ProtectZoneMode
             cmbWorkMode.Items.Add(Properties.Resources.protectZone + " + " + Properties.Resources.warnZone1 + " + " + Properties.Resources.warnZone2);   // ProtectWarningZoneMode
-            cmbWorkMode.SelectedIndex = ps.WorkMode;
+            cmbWorkMode.Items.Add(Properties.Resources.protectZone1 + " + " + Properties.Resources.protectZone2);     // ProtectZoneMode
+            cmbWorkMode.SelectedIndex = Array.IndexOf(workModes, ps.WorkMode);
 
             int field = iFieldSelected;
             cmbField.Items.Clear();
@@ -184,15 +181,14 @@ namespace RALTAVEL
 
         private void cmbWorkMode_SelectionChangeCommitted(object sender, EventArgs e)
         {
-            if (cmbWorkMode.SelectedIndex < 0 || cmbWorkMode.SelectedIndex == ps.WorkMode)
+            if (cmbWorkMode.SelectedIndex < 0 || workModes[cmbWorkMode.SelectedIndex] == ps.WorkMode)
                 return;
             int index = editingFieldSetIndex;
-            ps.WorkMode = cmbWorkMode.SelectedIndex;
+            ps.WorkMode = workModes[cmbWorkMode.SelectedIndex];
             // 其它页也依赖工作模式，所以整个项目重新显示，然后再打开原来的区域组
             ShowProject();
             if (index != -1)
                 OpenFieldSet(index);
-            SetProjectChanged(true);
         }
 
         private void FieldSetView_Click(object sender, EventArgs e)
@@ -206,7 +202,6 @@ namespace RALTAVEL
         private void FieldSetView_BoundaryCleared(object sender, EventArgs e)
         {
             FieldSetView v = sender as FieldSetView ?? ((Control)sender).Parent as FieldSetView;
-            SetProjectChanged(true);
             if (v == null || fieldSetViews.IndexOf(v) != editingFieldSetIndex)
                 return;
             AddEditStep();
@@ -333,7 +328,6 @@ namespace RALTAVEL
             }
             editingFieldSet.UpdateDerivedArrays();
             bPointsEdited = false;
-            SetProjectChanged(true);
             if (editingFieldSetIndex >= 0 && editingFieldSetIndex < fieldSetViews.Count)
                 fieldSetViews[editingFieldSetIndex].Invalidate();
         }
@@ -400,7 +394,6 @@ namespace RALTAVEL
             es.pAlarm.CopyTo(editingFieldSet.pfField2, 0);
             es.pProtect3.CopyTo(editingFieldSet.pfField3, 0);
             editingFieldSet.UpdateDerivedArrays();
-            SetProjectChanged(true);
             alSelected.Clear();
             FitView();
             fieldSetViews[editingFieldSetIndex].Invalidate();
@@ -597,7 +590,7 @@ namespace RALTAVEL
             ps = loaded;
             projectFileName = fileName;
             ShowProject();
-            SetProjectChanged(false);
+            ShowProjectFileName();
         }
 
         /// <summary>
@@ -610,16 +603,12 @@ namespace RALTAVEL
                 new BinaryFormatter().Serialize(stream, ps);
             }
             projectFileName = fileName;
-            SetProjectChanged(false);
+            ShowProjectFileName();
         }
 
-        private void SetProjectChanged(bool changed)
+        private void ShowProjectFileName()
         {
-            bProjectChanged = changed;
-            string title = sTitle;
-            if (projectFileName != null)
-                title += " - " + Path.GetFileName(projectFileName);
-            this.Text = changed ? title + " *" : title;
+            this.Text = sTitle + " - " + Path.GetFileName(projectFileName);
         }
         #endregion
     }
