@@ -1,6 +1,8 @@
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using UIControls;
@@ -29,6 +31,36 @@ namespace RALTAVEL.Tests
         static TextBox Box(Control panel, string name) => (TextBox)panel.Controls.Find(name, true)[0];
         static void Type(Control panel, string name, string text) => Box(panel, name).Text = text;
         static bool Shown(Control panel, string name) => panel.Controls.Find(name, true)[0].Visible;
+
+        static void Raise(Control c, string on, EventArgs e) =>
+            c.GetType().GetMethod(on, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { e });
+
+        // Keys typed over the box's text: each goes through the box's own WM_CHAR handling (KeyPress, MaxLength).
+        static void Press(Control panel, string name, string text)
+        {
+            TextBox box = Box(panel, name);
+            box.SelectAll();
+            foreach (char c in text)
+                typeof(TextBox).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(box, new object[] { Message.Create(box.Handle, 0x0102, (IntPtr)c, IntPtr.Zero) });
+        }
+
+        // Ctrl+V as Mono's text box takes it: a key-down no handler marks handled is pasted at once.
+        static void CtrlV(TextBox box)
+        {
+            var down = new KeyEventArgs(Keys.Control | Keys.V);
+            Raise(box, "OnKeyDown", down);
+            if (!down.Handled) box.Paste();
+            Raise(box, "OnKeyUp", new KeyEventArgs(Keys.Control | Keys.V));
+        }
+
+        // A right-click on the box, then item 0 (复制) or 1 (粘贴) of the menu it shows.
+        static void Menu(TextBox box, int item)
+        {
+            Raise(box, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+            Raise(box.ContextMenuStrip, "OnItemClicked", new ToolStripItemClickedEventArgs(box.ContextMenuStrip.Items[item]));
+            box.ContextMenuStrip.Close();
+        }
 
         [Fact]
         public void CriticalVelocityIsTheSlowestValidEncoder()
@@ -81,6 +113,10 @@ namespace RALTAVEL.Tests
                 Assert.True(panel.BeCorrectValueE1);
                 Assert.False(Shown(panel, "pictureBox_errorTip1") || Shown(panel, "pictureBox_errorTip2"));
 
+                Press(panel, "textBox_encoder2_pulse", "12345678901");   // the box takes 9 digits
+                Assert.Equal("123456789", Box(panel, "textBox_encoder2_pulse").Text);
+                Assert.False(panel.BeCorrectValueE2);
+
                 Type(panel, "textBox_encoder1_route", "0");          // refused: the stored route comes back
                 Assert.Equal(10, panel.RouteValue_E1);
                 Assert.Equal("10", Box(panel, "textBox_encoder1_route").Text);
@@ -114,7 +150,42 @@ namespace RALTAVEL.Tests
                 Assert.False(dbl.BeCorrectValueTolerance34);
                 Assert.True(dbl.BeCorrectValueTolerance12);
                 Assert.True(Shown(dbl, "pictureBox_errorTip_tolerance34"));
+
+                Press(dbl, "txtBx_speedTolerance_e1e2", "12345678901");
+                Assert.Equal(123456789, dbl.ToleranceSpeed12);
             }
+        }
+
+        [Fact]
+        public void PasteTakesOnlyNumbersCutToNineDigits()
+        {
+            var panel = new EncoderNaturePanel();
+            panel.InitData(100, 10, 100, 10, 25, -20000, 20000);
+            var dbl = new DoubleEncoderNaturePanel();
+            dbl.InitData(100, 10, 100, 10, 100, 10, 100, 10, 25, 25, -20000, 20000);
+            foreach (Control p in new Control[] { panel, dbl })
+                using (Host(p))
+                {
+                    TextBox box = Box(p, "textBox_encoder1_pulse");
+                    Clipboard.SetText("12ab");
+                    CtrlV(box);
+                    Menu(box, 1);                                    // 粘贴
+                    Assert.Equal("100", box.Text);
+                    Clipboard.SetText("123456789012");
+                    box.SelectAll();
+                    CtrlV(box);
+                    Assert.Equal("123456789", box.Text);
+                    Clipboard.SetText("300");
+                    box.SelectAll();
+                    Menu(box, 1);
+                    Assert.Equal("300", box.Text);
+                    box.SelectAll();
+                    Clipboard.SetText("0");
+                    Menu(box, 0);                                    // 复制
+                    Assert.Equal("300", Clipboard.GetText());
+                }
+            Assert.Equal(300, panel.PulseValue_E1);
+            Assert.Equal(300, dbl.PulseValue_E1);
         }
 
         [Fact]

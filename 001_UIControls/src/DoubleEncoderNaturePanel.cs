@@ -587,10 +587,14 @@ namespace UIControls
             this.panel_main.Focus();
         }
 
+        // 弹出右键菜单的文本框
+        private TextBox txtBx_rightClicked = null;
+
         private void textBox_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Right)
             {
+                txtBx_rightClicked = (TextBox)sender;
                 // 在鼠标右键的位置上弹出菜单
                 contextMenuStrip_right.Show((Control)sender, new System.Drawing.Point(e.X, e.Y));
             }
@@ -605,11 +609,13 @@ namespace UIControls
         {
             if (contextMenuStrip_right == null || !(contextMenuStrip_right.Items.Count > 0)) return;
 
+            // Mono 下 Show(控件, 位置) 弹出的菜单没有 SourceControl，改用右键点中的文本框。
+            Control source = contextMenuStrip_right.SourceControl ?? txtBx_rightClicked;
             TextBox txtBx = null;
             // This is an exact type test, so a control derived from TextBox is ignored.
-            if (contextMenuStrip_right.SourceControl == null || contextMenuStrip_right.SourceControl.GetType() != typeof(TextBox)) return;
+            if (source == null || source.GetType() != typeof(TextBox)) return;
 
-            txtBx = (TextBox)contextMenuStrip_right.SourceControl;
+            txtBx = (TextBox)source;
             // Items are matched by their displayed Text, so these labels must equal the Text the
             // resources give the menu items.
             switch (e.ClickedItem.Text)
@@ -625,13 +631,10 @@ namespace UIControls
                             // OverflowException goes to the catch and the paste is dropped.
                             // Surrounding spaces pass the test and are trimmed before insertion.
                             Convert.ToInt64(Clipboard.GetText());
-                            txtBx.SelectedText = Clipboard.GetText().Trim();
+                            string sPaste = Clipboard.GetText().Trim();
 
-                            // 检测是否是超过 9 位数，也即是否是 1000000000这样位数的数字。如果是，则将第10位开始的数字清除掉
-                            if (txtBx.TextLength > 9)
-                            {
-                                txtBx.Text = txtBx.Text.Remove(9);
-                            }
+                            // 插入前先截短粘贴的文本，使文本框最多 9 位数，不会出现 1000000000这样位数的数字（Mono 下 SelectedText 不受 MaxLength 限制）
+                            txtBx.SelectedText = sPaste.Substring(0, Math.Min(sPaste.Length, 9 - txtBx.TextLength + txtBx.SelectionLength));
                         }
                         catch (Exception)
                         {
@@ -836,6 +839,10 @@ namespace UIControls
         {
             if (!(sender is TextBox)) return;
 
+            // Mono 的文本框在 Ctrl+V 按下时就粘贴。编码器和公差文本框只用 txtNumber_KeyUp 中检查过的粘贴。
+            if (e.KeyData == (Keys.V | Keys.Control) && sender != textBox_minSpeed && sender != textBox_maxSpeed)
+                e.SuppressKeyPress = true;
+
             // Enter commits the value as a text change does, but raises onSubEnterKeyDown
             // instead of the text-change events.
             if (e.KeyCode == Keys.Control || e.KeyCode == Keys.Return)
@@ -913,8 +920,8 @@ namespace UIControls
                     if (tempValue == m_nPulseValue_e1) return false;
 
                     // Empty text or zero is refused: the box is reset to the stored value and the
-                    // stored value is kept. The text must parse as an int, so a value above
-                    // 2147483647 makes int.Parse throw.
+                    // stored value is kept. The box's MaxLength of 9 (in the resources) keeps the
+                    // text below 2147483647, so int.Parse does not overflow.
                     if (textBox_encoder1_pulse.Text == "" || tempValue == 0)
                         textBox_encoder1_pulse.Text = m_nPulseValue_e1.ToString();
                     else
@@ -1230,13 +1237,10 @@ namespace UIControls
                         // This is the same integer test as the menu paste. On failure the key is
                         // only marked handled and the box keeps its text.
                         Convert.ToInt64(Clipboard.GetText());
-                        ((TextBox)sender).SelectedText = Clipboard.GetText().Trim();
+                        string sPaste = Clipboard.GetText().Trim();
 
-                        // 检测是否是超过 9 位数，也即是否是 1000000000这样位数的数字。如果是，则将第10位开始的数字清除掉
-                        if (((TextBox)sender).TextLength > 9)
-                        {
-                            ((TextBox)sender).Text = ((TextBox)sender).Text.Remove(9);
-                        }
+                        // 插入前先截短粘贴的文本，使文本框最多 9 位数，不会出现 1000000000这样位数的数字（Mono 下 SelectedText 不受 MaxLength 限制）
+                        ((TextBox)sender).SelectedText = sPaste.Substring(0, Math.Min(sPaste.Length, 9 - ((TextBox)sender).TextLength + ((TextBox)sender).SelectionLength));
                     }
                     catch (Exception)
                     {

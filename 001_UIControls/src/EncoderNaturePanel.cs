@@ -386,13 +386,11 @@ namespace UIControls
                         // The conversion only tests that the clipboard holds an integer. If it
                         // does not, the exception skips the insert.
                         Convert.ToInt64(Clipboard.GetText());
-                        ((TextBox)sender).SelectedText = Clipboard.GetText().Trim();
-                        // After a paste, the text is cut to 9 characters. 999999999 still fits
+                        // The pasted text is cut before it goes in, so the box holds 9 characters at
+                        // most (under Mono, SelectedText ignores MaxLength). 999999999 still fits
                         // below int.MaxValue (2147483647).
-                        if (((TextBox)sender).TextLength > 9)
-                        {
-                            ((TextBox)sender).Text = ((TextBox)sender).Text.Remove(9);
-                        }
+                        string sPaste = Clipboard.GetText().Trim();
+                        ((TextBox)sender).SelectedText = sPaste.Substring(0, Math.Min(sPaste.Length, 9 - ((TextBox)sender).TextLength + ((TextBox)sender).SelectionLength));
                     }
                     catch (Exception)
                     {
@@ -403,11 +401,14 @@ namespace UIControls
         }
 
 
+        private TextBox txt_rightClicked = null;    //弹出右键菜单的文本框。
+
         //文本框右键操作（粘贴、复制）
         private void textBox_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Right)
             {
+                txt_rightClicked = (TextBox)sender;
                 contextMenuStrip_right.Show((Control)sender, new Point(e.X, e.Y));  
             }
         }
@@ -426,6 +427,11 @@ namespace UIControls
                     return;
                 txt_current = (TextBox)contextMenuStrip_right.SourceControl;
             }
+            else if (txt_rightClicked != null)
+            {
+                // Mono 下 Show(控件, 位置) 弹出的菜单没有 SourceControl，改用右键点中的文本框。
+                txt_current = txt_rightClicked;
+            }
             else
             {
                 return;
@@ -441,11 +447,8 @@ namespace UIControls
                         try
                         {
                             Convert.ToInt64(Clipboard.GetText());
-                            txt_current.SelectedText = Clipboard.GetText().Trim();
-                            if (txt_current.TextLength > 9)
-                            {
-                                txt_current.Text = txt_current.Text.Remove(9);
-                            }
+                            string sPaste = Clipboard.GetText().Trim();
+                            txt_current.SelectedText = sPaste.Substring(0, Math.Min(sPaste.Length, 9 - txt_current.TextLength + txt_current.SelectionLength));
                         }
                         catch (Exception)
                         {
@@ -651,6 +654,9 @@ namespace UIControls
         private void textBox_KeyDown(object sender, KeyEventArgs e)
         {
             if (!(sender is TextBox)) return;
+            // Mono 的文本框在 Ctrl+V 按下时就粘贴。编码器和公差文本框只用 txtNumber_KeyUp 中检查过的粘贴。
+            if (e.KeyData == (Keys.V | Keys.Control) && sender != textBox_minSpeed && sender != textBox_maxSpeed)
+                e.SuppressKeyPress = true;
             // Keys.Return is the Enter key.
             if (e.KeyCode == Keys.Control || e.KeyCode == Keys.Return)
             {
