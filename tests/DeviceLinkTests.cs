@@ -253,8 +253,8 @@ namespace RALTAVEL.Tests
         {
             ConnectedMain(null, ProjectFile(new ProjectSerialize()));
             scanner.Stop();
-            WaitFor(() => !fm.IsConnected);
-            Assert.True(fm.communictionMode < 2);
+            WaitFor(() => fm.communictionMode < 2);        // the receive thread drops the link state first
+            Assert.False(fm.IsConnected);
 
             fm.bDone = false;
             fm.communictionMode = 17;

@@ -45,13 +45,13 @@ namespace RALTAVEL.Tests
                     .Invoke(box, new object[] { Message.Create(box.Handle, 0x0102, (IntPtr)c, IntPtr.Zero) });
         }
 
-        // Ctrl+V as Mono's text box takes it: a key-down no handler marks handled is pasted at once.
-        static void CtrlV(TextBox box)
+        // Ctrl+V or Shift+Insert as Mono's text box takes it: a key-down no handler marks handled is pasted at once.
+        static void PasteKey(TextBox box, Keys keys = Keys.Control | Keys.V)
         {
-            var down = new KeyEventArgs(Keys.Control | Keys.V);
+            var down = new KeyEventArgs(keys);
             Raise(box, "OnKeyDown", down);
             if (!down.Handled) box.Paste();
-            Raise(box, "OnKeyUp", new KeyEventArgs(Keys.Control | Keys.V));
+            Raise(box, "OnKeyUp", new KeyEventArgs(keys));
         }
 
         // A right-click on the box, then item 0 (复制) or 1 (粘贴) of the menu it shows.
@@ -168,12 +168,15 @@ namespace RALTAVEL.Tests
                 {
                     TextBox box = Box(p, "textBox_encoder1_pulse");
                     Clipboard.SetText("12ab");
-                    CtrlV(box);
+                    PasteKey(box);
+                    PasteKey(box, Keys.Shift | Keys.Insert);
+                    // Mono's built-in menu, which its getter hides, would win over the panel's and paste unchecked
+                    Assert.Null(typeof(Control).GetField("context_menu", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(box));
                     Menu(box, 1);                                    // 粘贴
                     Assert.Equal("100", box.Text);
                     Clipboard.SetText("123456789012");
                     box.SelectAll();
-                    CtrlV(box);
+                    PasteKey(box);
                     Assert.Equal("123456789", box.Text);
                     Clipboard.SetText("300");
                     box.SelectAll();

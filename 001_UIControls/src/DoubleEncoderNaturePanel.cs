@@ -91,6 +91,7 @@ namespace UIControls
                 numberBox.TextChanged += textBox_Leave;
                 numberBox.KeyPress += txtNumber_KeyPress;
                 numberBox.KeyUp += txtNumber_KeyUp;
+                numberBox.ContextMenu = null;    // Mono 的文本框自带菜单，它盖过 contextMenuStrip_right，其粘贴不经检查。
             }
 
             // TextChanged, not Leave, is bound above. Every keystroke therefore validates the box
@@ -106,6 +107,7 @@ namespace UIControls
             textBox_maxSpeed.TextChanged += Speed_Leave;
             textBox_minSpeed.KeyDown += textBox_KeyDown;
             textBox_maxSpeed.KeyDown += textBox_KeyDown;
+            textBox_minSpeed.ContextMenu = textBox_maxSpeed.ContextMenu = null;
         }
 
         private int m_pinNum_e1;
@@ -839,8 +841,8 @@ namespace UIControls
         {
             if (!(sender is TextBox)) return;
 
-            // Mono 的文本框在 Ctrl+V 按下时就粘贴。编码器和公差文本框只用 txtNumber_KeyUp 中检查过的粘贴。
-            if (e.KeyData == (Keys.V | Keys.Control) && sender != textBox_minSpeed && sender != textBox_maxSpeed)
+            // Mono 的文本框在 Ctrl+V 或 Shift+Insert 按下时就粘贴。编码器和公差文本框只用 txtNumber_KeyUp 中检查过的粘贴。
+            if ((e.KeyData == (Keys.V | Keys.Control) || e.KeyData == (Keys.Insert | Keys.Shift)) && sender != textBox_minSpeed && sender != textBox_maxSpeed)
                 e.SuppressKeyPress = true;
 
             // Enter commits the value as a text change does, but raises onSubEnterKeyDown

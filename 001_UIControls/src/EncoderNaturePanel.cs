@@ -214,6 +214,11 @@ namespace UIControls
             textBox_maxSpeed.TextChanged += new EventHandler(this.Speed_Leave);
             textBox_minSpeed.KeyDown += new KeyEventHandler(this.textBox_KeyDown);
             textBox_maxSpeed.KeyDown += new KeyEventHandler(this.textBox_KeyDown);
+
+            //Mono 的文本框自带菜单，它盖过 contextMenuStrip_right，其粘贴不经检查。
+            foreach (TextBox txtBx in new TextBox[] { textBox_encoder1_pulse, textBox_encoder1_route, textBox_encoder2_pulse,
+                textBox_encoder2_route, txtBx_tolerance_e1e2, textBox_minSpeed, textBox_maxSpeed })
+                txtBx.ContextMenu = null;
         }
 
         /// <summary>
@@ -654,8 +659,8 @@ namespace UIControls
         private void textBox_KeyDown(object sender, KeyEventArgs e)
         {
             if (!(sender is TextBox)) return;
-            // Mono 的文本框在 Ctrl+V 按下时就粘贴。编码器和公差文本框只用 txtNumber_KeyUp 中检查过的粘贴。
-            if (e.KeyData == (Keys.V | Keys.Control) && sender != textBox_minSpeed && sender != textBox_maxSpeed)
+            // Mono 的文本框在 Ctrl+V 或 Shift+Insert 按下时就粘贴。编码器和公差文本框只用 txtNumber_KeyUp 中检查过的粘贴。
+            if ((e.KeyData == (Keys.V | Keys.Control) || e.KeyData == (Keys.Insert | Keys.Shift)) && sender != textBox_minSpeed && sender != textBox_maxSpeed)
                 e.SuppressKeyPress = true;
             // Keys.Return is the Enter key.
             if (e.KeyCode == Keys.Control || e.KeyCode == Keys.Return)
