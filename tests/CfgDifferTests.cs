@@ -32,7 +32,7 @@ namespace RALTAVEL.Tests
 
         private static string[] TextRows(List<Control> rows)
         {
-            return rows.OfType<CmpText>().Select(r => r.ItemText + "|" + r.CurrentText + "|" + r.DeviceText).ToArray();
+            return rows.OfType<CmpText>().Select(r => string.Join("|", r.Controls.OfType<Label>().Select(l => l.Text))).ToArray();
         }
 
         /// <summary>
@@ -101,7 +101,7 @@ namespace RALTAVEL.Tests
                 Resources.monitorCaseForAbbr + "3|" + cur.monitorCaseList[2].MonitorCaseInfo() + "|" + dev.monitorCaseList[2].MonitorCaseInfo(),
             }, TextRows(rows));
             Assert.Single(rows.OfType<CmpContour>());
-            Assert.Same(dev.alFieldSets[9], rows.OfType<CmpFieldSet>().Single().fsvCfg.fs);
+            Assert.Same(dev.alFieldSets[9], rows.OfType<CmpFieldSet>().Single().Controls.OfType<FieldSetView>().Last().fs);
             Assert.Equal(15, rows.Count);
         }
 

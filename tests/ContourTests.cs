@@ -7,16 +7,12 @@ using System.Reflection;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using Xunit;
+using static RALTAVEL.Tests.TestFields;
 
 namespace RALTAVEL.Tests
 {
     public class ContourTests
     {
-        static T Get<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
-
         static void Call(object o, string name, params object[] args)
         {
             o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);

@@ -13,6 +13,7 @@ using System.Threading;
 using System.Windows.Forms;
 using standin::ScannerStandIn;
 using Xunit;
+using static RALTAVEL.Tests.TestFields;
 
 namespace RALTAVEL.Tests
 {
@@ -92,11 +93,6 @@ namespace RALTAVEL.Tests
         {
             return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(target, new object[] { null, EventArgs.Empty });
-        }
-
-        private static T Get<T>(object target, string field)
-        {
-            return (T)target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
         }
 
         private static void WaitFor(Func<bool> done)

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static RALTAVEL.Tests.TestFields;
 
 namespace RALTAVEL.Tests
 {
@@ -17,11 +18,6 @@ namespace RALTAVEL.Tests
     public class FieldSetTests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-
-        static T Get<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, Any).GetValue(o);
-        }
 
         static void Call(object o, string handler, object sender = null)
         {

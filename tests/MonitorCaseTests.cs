@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static RALTAVEL.Tests.TestFields;
 
 namespace RALTAVEL.Tests
 {
@@ -35,7 +36,7 @@ namespace RALTAVEL.Tests
         void ShowCases()
         {
             form.Show();
-            Field<TabControl>(form, "tabControl1").SelectedIndex = 2;
+            Get<TabControl>(form, "tabControl1").SelectedIndex = 2;
             Pump();
         }
 
@@ -43,17 +44,6 @@ namespace RALTAVEL.Tests
         {
             for (int i = 0; i < 5; i++)
                 Application.DoEvents();
-        }
-
-        static T Field<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (f != null)
-                    return (T)f.GetValue(o);
-            }
-            throw new MissingFieldException(name);
         }
 
         /// <summary>Raises a control event the way user input does (OnLostFocus, OnLeave, ...).</summary>
@@ -78,8 +68,8 @@ namespace RALTAVEL.Tests
             Raise(cmb, "OnSelectionChangeCommitted");
         }
 
-        static bool NameMark(MonitorCaseItem row) { return Field<PictureBox>(row, "pictureBox_mcitem_name_error").Visible; }
-        static bool ItemMark(MonitorCaseItem row) { return Field<PictureBox>(row, "pictureBox_mcitem_item_error").Visible; }
+        static bool NameMark(MonitorCaseItem row) { return Get<PictureBox>(row, "pictureBox_mcitem_name_error").Visible; }
+        static bool ItemMark(MonitorCaseItem row) { return Get<PictureBox>(row, "pictureBox_mcitem_item_error").Visible; }
 
         [Fact]
         public void CaseName_EditIsStoredAndEmptyOrDuplicateNamesAreMarked()
@@ -165,7 +155,7 @@ namespace RALTAVEL.Tests
             Raise(editor.tbMaxSpeed, "OnLeave");
             Assert.Equal(3000, speed.maxSpeed);
             Assert.Equal(0, editor.ErrorTypeMaxSpeed);
-            Assert.Equal(Color.Red, Field<PanelEx>(editor, "panelEx_max").BorderColor);
+            Assert.Equal(Color.Red, Get<PanelEx>(editor, "panelEx_max").BorderColor);
             Assert.Equal("3000", row.tbSpeed1Max.Text);
             Assert.Equal(0, row.speed1MaxError);
             Assert.Equal(Color.Red, row.tbSpeed1Max.ForeColor);
@@ -207,8 +197,8 @@ namespace RALTAVEL.Tests
         {
             ShowCases();
             MonitorCaseItem row = form.caseItems[0];
-            ComboBox rowFieldSet = Field<ComboBox>(row, "cmbFieldSetNo");
-            ComboBox rowContour = Field<ComboBox>(row, "cmbContourNo");
+            ComboBox rowFieldSet = Get<ComboBox>(row, "cmbFieldSetNo");
+            ComboBox rowContour = Get<ComboBox>(row, "cmbContourNo");
 
             Choose(form.caseFieldSet.cmbFieldSetNo, 3);
             Assert.Equal(2, Case(0).fieldSetIndex);
@@ -236,18 +226,18 @@ namespace RALTAVEL.Tests
         {
             ShowCases();
             SignalAssociationView strip = Assert.IsType<SignalAssociationView>(form.signalView);
-            Field<CheckBox>(strip, "chckBx_association_signal_alarm1").Checked = false;
-            Assert.True(Field<PictureBox>(strip, "pictureBox_sav_warning_alarm1").Visible);
-            Assert.False(Field<PictureBox>(strip, "pictureBox_sav_warning_alarm2").Visible);
+            Get<CheckBox>(strip, "chckBx_association_signal_alarm1").Checked = false;
+            Assert.True(Get<PictureBox>(strip, "pictureBox_sav_warning_alarm1").Visible);
+            Assert.False(Get<PictureBox>(strip, "pictureBox_sav_warning_alarm2").Visible);
 
             form.ChangeLanguage("en");                 // AppLang hides the icons; the page shows them again
-            Assert.Equal("Alarm 1", Field<CheckBox>(strip, "chckBx_association_signal_alarm1").Text);
-            Assert.True(Field<PictureBox>(strip, "pictureBox_sav_warning_alarm1").Visible);
+            Assert.Equal("Alarm 1", Get<CheckBox>(strip, "chckBx_association_signal_alarm1").Text);
+            Assert.True(Get<PictureBox>(strip, "pictureBox_sav_warning_alarm1").Visible);
 
-            Field<CheckBox>(strip, "chckBx_association_signal_alarm1").Checked = true;
-            Assert.False(Field<PictureBox>(strip, "pictureBox_sav_warning_alarm1").Visible);
+            Get<CheckBox>(strip, "chckBx_association_signal_alarm1").Checked = true;
+            Assert.False(Get<PictureBox>(strip, "pictureBox_sav_warning_alarm1").Visible);
 
-            ComboBox workMode = Field<ComboBox>(form, "cmbWorkMode");
+            ComboBox workMode = Get<ComboBox>(form, "cmbWorkMode");
             workMode.SelectedIndex = (int)FieldWorkMode.ProtectZoneMode;
             typeof(frmMainPE).GetMethod("cmbWorkMode_SelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(form, new object[] { workMode, EventArgs.Empty });
@@ -270,17 +260,17 @@ namespace RALTAVEL.Tests
             MonitorCaseItem row = form.caseItems[0];
 
             form.ChangeLanguage("en");
-            Assert.Equal("Zone group 5", Field<ComboBox>(row, "cmbFieldSetNo").Text);
-            Assert.Equal("Recognition field 1", Field<ComboBox>(row, "cmbContourNo").Text);
-            Assert.Equal("Range", Field<ComboBox>(row, "cmbSpeed1UseType").Text);
-            Assert.Equal("Error", Field<Label>(row, "label_mcitem_item_error").Text);
+            Assert.Equal("Zone group 5", Get<ComboBox>(row, "cmbFieldSetNo").Text);
+            Assert.Equal("Recognition field 1", Get<ComboBox>(row, "cmbContourNo").Text);
+            Assert.Equal("Range", Get<ComboBox>(row, "cmbSpeed1UseType").Text);
+            Assert.Equal("Error", Get<Label>(row, "label_mcitem_item_error").Text);
             Assert.Equal("Range", form.caseSpeed1.cmbUseType.Text);
             Assert.Equal("1500", form.caseSpeed1.tbMaxSpeed.Text);
             Assert.Equal("Zone group 5", form.caseFieldSet.cmbFieldSetNo.Text);
             Assert.Equal("Recognition field 1", form.caseContour.cmbFieldSetNo.Text);
 
             form.ChangeLanguage("zh-CN");
-            Assert.Equal("区域组 5", Field<ComboBox>(row, "cmbFieldSetNo").Text);
+            Assert.Equal("区域组 5", Get<ComboBox>(row, "cmbFieldSetNo").Text);
             Assert.Equal("范围", form.caseSpeed1.cmbUseType.Text);
         }
 
@@ -316,13 +306,13 @@ namespace RALTAVEL.Tests
                 Pump();
 
                 fields.WorkMode = (int)FieldWorkMode.ProtectZoneMode;
-                Assert.True(Field<Label>(fields, "lbField2").Visible);
+                Assert.True(Get<Label>(fields, "lbField2").Visible);
 
                 speed.DynamicInputSignal = new DynamicInputCondition { minSpeed = 50, maxSpeed = 1000 };
                 Assert.Equal(1, speed.ErrorTypeMinSpeed);
-                Assert.Equal(Color.Red, Field<PanelEx>(speed, "panelEx_min").BorderColor);
+                Assert.Equal(Color.Red, Get<PanelEx>(speed, "panelEx_min").BorderColor);
                 speed.DynamicInputSignal = new DynamicInputCondition { minSpeed = 200, maxSpeed = 1000 };
-                Assert.Equal(Color.DimGray, Field<PanelEx>(speed, "panelEx_min").BorderColor);
+                Assert.Equal(Color.DimGray, Get<PanelEx>(speed, "panelEx_min").BorderColor);
             }
         }
     }

@@ -801,7 +801,7 @@ namespace UIControls
             TextBox txtBx = null;
             if (sender as TextBox == null || (sender as TextBox).Text == "")
             {
-                if (sender as TextBox == null || (sender as TextBox).Focused == false)
+                if (sender as TextBox != null && (sender as TextBox).Focused == false)
                 {
                     return;
                 }
@@ -811,18 +811,13 @@ namespace UIControls
             string tag = (string)txtBx.Tag;
             if (txtBx.Focused)
             {
-                int nValue;
-                if (!int.TryParse(txtBx.Text, out nValue))
-                {
-                    return;
-                }
                 if (tag == "minSpeed")
                 {
-                    MinSpeed = nValue;
+                    MinSpeed = int.Parse(txtBx.Text);
                 }
                 else
                 {
-                    MaxSpeed = nValue;
+                    MaxSpeed = int.Parse(txtBx.Text);
                 }
                 CheckSpeedErrors();
                 if (LimitingSpeedChanged != null)
@@ -841,7 +836,7 @@ namespace UIControls
         {
             if (!(sender is TextBox)) return;
 
-            // Mono 的文本框在 Ctrl+V 或 Shift+Insert 按下时就粘贴。编码器和公差文本框只用 txtNumber_KeyUp 中检查过的粘贴。
+            // Mono 的文本框在 Ctrl+V 或 Shift+Insert 按下时就粘贴。编码器和公差文本框不这样粘贴：Ctrl+V 只走 txtNumber_KeyUp 中检查过的粘贴。
             if ((e.KeyData == (Keys.V | Keys.Control) || e.KeyData == (Keys.Insert | Keys.Shift)) && sender != textBox_minSpeed && sender != textBox_maxSpeed)
                 e.SuppressKeyPress = true;
 

@@ -635,15 +635,13 @@ namespace UIControls
             // As in textBox_MouseLeave, only the focused box is read when the pointer leaves it.
             if (txBx.Focused)
             {
-                int speedValue;
-                if (!int.TryParse(txBx.Text, out speedValue)) return;
                 if ((string)txBx.Tag == "minSpeed")
                 {
-                    MinSpeed = speedValue;
+                    MinSpeed = int.Parse(txBx.Text);
                 }
                 else
                 {
-                    MaxSpeed = speedValue;
+                    MaxSpeed = int.Parse(txBx.Text);
                 }
                 CheckSpeedErrors();   // Check Error in textbox change
 
@@ -659,7 +657,7 @@ namespace UIControls
         private void textBox_KeyDown(object sender, KeyEventArgs e)
         {
             if (!(sender is TextBox)) return;
-            // Mono 的文本框在 Ctrl+V 或 Shift+Insert 按下时就粘贴。编码器和公差文本框只用 txtNumber_KeyUp 中检查过的粘贴。
+            // Mono 的文本框在 Ctrl+V 或 Shift+Insert 按下时就粘贴。编码器和公差文本框不这样粘贴：Ctrl+V 只走 txtNumber_KeyUp 中检查过的粘贴。
             if ((e.KeyData == (Keys.V | Keys.Control) || e.KeyData == (Keys.Insert | Keys.Shift)) && sender != textBox_minSpeed && sender != textBox_maxSpeed)
                 e.SuppressKeyPress = true;
             // Keys.Return is the Enter key.

@@ -8,9 +8,6 @@ namespace RALTAVEL
     /// </summary>
     public class CmpFieldSet : UserControl
     {
-        internal FieldSetView fsvCur;
-        internal FieldSetView fsvCfg;
-
         public CmpFieldSet(FieldSet cur, FieldSet cfg, int workMode)
         {
             Size = new Size(CmpText.RowWidth, 108);
@@ -19,10 +16,10 @@ namespace RALTAVEL
 
             CmpText.AddMarkAndItem(this, Properties.Resources.zoneGroup + " " + cur.fieldName);
 
-            fsvCur = new FieldSetView(cur, workMode);
+            FieldSetView fsvCur = new FieldSetView(cur, workMode);
             fsvCur.Location = new Point(CmpText.CurLeft, 4);
             fsvCur.Size = new Size(120, 100);
-            fsvCfg = new FieldSetView(cfg, workMode);
+            FieldSetView fsvCfg = new FieldSetView(cfg, workMode);
             fsvCfg.Location = new Point(CmpText.CfgLeft, 4);
             fsvCfg.Size = new Size(120, 100);
 

@@ -17,11 +17,6 @@ namespace RALTAVEL
         public const int CfgLeft = 476;
         public const int ValueWidth = 280;
 
-        private Label lbItem;
-        private Label lbCur;
-        private Label lbCfg;
-        private PictureBox pbMark;
-
         public CmpText(string item, string cur, string cfg)
             : this(item, cur, cfg, true, false)
         {
@@ -37,15 +32,15 @@ namespace RALTAVEL
             Margin = new Padding(3, 1, 3, 1);
             BackColor = bMark ? Color.White : Color.Gainsboro;
 
-            pbMark = new PictureBox();
+            PictureBox pbMark = new PictureBox();
             pbMark.Location = new Point(4, 4);
             pbMark.Size = new Size(16, 16);
             pbMark.Image = bMark ? Properties.Resources.errorsymbol : null;
             pbMark.Visible = bMark;
 
-            lbItem = NewCell(item, ItemLeft, CurLeft - ItemLeft - 6, h);
-            lbCur = NewCell(cur, CurLeft, ValueWidth, h);
-            lbCfg = NewCell(cfg, CfgLeft, ValueWidth, h);
+            Label lbItem = NewCell(item, ItemLeft, CurLeft - ItemLeft - 6, h);
+            Label lbCur = NewCell(cur, CurLeft, ValueWidth, h);
+            Label lbCfg = NewCell(cfg, CfgLeft, ValueWidth, h);
             if (!bMark)
             {
                 Font bold = new Font(Font, FontStyle.Bold);
@@ -88,21 +83,6 @@ namespace RALTAVEL
             lb.Padding = new Padding(0, height > 24 ? 4 : 0, 0, 0);
             lb.Text = text;
             return lb;
-        }
-
-        internal string ItemText
-        {
-            get { return lbItem.Text; }
-        }
-
-        internal string CurrentText
-        {
-            get { return lbCur.Text; }
-        }
-
-        internal string DeviceText
-        {
-            get { return lbCfg.Text; }
         }
     }
 }

@@ -376,8 +376,6 @@ namespace RALTAVEL
         /// </summary>
         void UpdateCaseErrors(MonitorCaseItem item)
         {
-            if (item.monitorCase == null)
-                return;
             int nameError = CaseNameError(item.monitorCase);
             bool speedError = item.speed1MinError != -1 || item.speed1MaxError != -1 ||
                 item.speed2MinError != -1 || item.speed2MaxError != -1;

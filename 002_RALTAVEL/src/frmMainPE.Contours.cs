@@ -110,8 +110,6 @@ namespace RALTAVEL
         private void contourFieldView_BoundaryCleared(object sender, EventArgs e)
         {
             int i = Array.IndexOf(contourFieldViews, ((Control)sender).Parent as ContourDetectionFieldView);
-            if (i < 0)
-                return;
             AddContourEditStep(i);
             UpdateContourUndoRedoButtons();
         }
@@ -123,7 +121,7 @@ namespace RALTAVEL
         {
             foreach (ContourDetectionFieldView view in contourFieldViews)
             {
-                if (view != null && view.ContDetectionField == contourToleranceView.cdf)
+                if (view.ContDetectionField == contourToleranceView.cdf)
                     view.Invalidate();
             }
         }
@@ -190,10 +188,7 @@ namespace RALTAVEL
             int i = SelectedContourIndex();
             bool canUndo = i >= 0 && contourEditSteps[i].CurrentStepIndex > 0;
             bool canRedo = i >= 0 && contourEditSteps[i].CanMoveNext();
-            btUndoContour.Enabled = canUndo;
-            btUndoContour.Image = canUndo ? Properties.Resources.撤销 : Properties.Resources.撤销禁;
-            btRedoContour.Enabled = canRedo;
-            btRedoContour.Image = canRedo ? Properties.Resources.恢复 : Properties.Resources.恢复禁;
+            ShowUndoRedo(btUndoContour, btRedoContour, canUndo, canRedo);
         }
         #endregion
     }

@@ -4,7 +4,6 @@ using System.Configuration;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -640,9 +639,7 @@ namespace RALTAVEL
                 return true;
             }
             job.data.Position = 0;
-            BinaryFormatter bf = new BinaryFormatter();
-            bf.Binder = new ProjectSerializeBinder();
-            psDevice = (ProjectSerialize)bf.Deserialize(job.data);
+            psDevice = ReadProject(job.data);
             communictionMode = 2;
             bDone = true;
             return true;

@@ -113,7 +113,6 @@ namespace RALTAVEL
 
             tsmiOpen.Click += tsmiOpen_Click;
             tsmiSave.Click += tsmiSave_Click;
-            SetFieldSetPageTexts();
         }
 
         /// <summary>
@@ -201,8 +200,7 @@ namespace RALTAVEL
         /// </summary>
         private void FieldSetView_BoundaryCleared(object sender, EventArgs e)
         {
-            FieldSetView v = sender as FieldSetView ?? ((Control)sender).Parent as FieldSetView;
-            if (v == null || fieldSetViews.IndexOf(v) != editingFieldSetIndex)
+            if (fieldSetViews.IndexOf((FieldSetView)((Control)sender).Parent) != editingFieldSetIndex)
                 return;
             AddEditStep();
             alSelected.Clear();
@@ -221,7 +219,6 @@ namespace RALTAVEL
                 fieldSetViews[i].IsSelected = (i == index);
             editingFieldSetIndex = index;
             editingFieldSet = ps.alFieldSets[index];
-            bPointsEdited = false;
             alSelected.Clear();
             editOperations = new EditOperationsInfo();
             editOperations.FieldSetId = index;
@@ -247,8 +244,6 @@ namespace RALTAVEL
         private void btEditField_Click(object sender, EventArgs e)
         {
             frmEdit fe = CreateFieldEditor();
-            if (fe == null)
-                return;
             DialogResult result = fe.ShowDialog(this);
             ApplyFieldEditorResult(fe, result);
             fe.Dispose();
@@ -259,8 +254,6 @@ namespace RALTAVEL
         /// </summary>
         public frmEdit CreateFieldEditor()
         {
-            if (editingFieldSetIndex == -1)
-                return null;
             iFieldSelected = cmbField.SelectedIndex;
             PointF[] phys = GetField(editingFieldSet, iFieldSelected);
             PointF[] scr = GetBoundary(iFieldSelected);
@@ -274,8 +267,6 @@ namespace RALTAVEL
         /// </summary>
         public void ApplyFieldEditorResult(frmEdit fe, DialogResult result)
         {
-            if (editingFieldSet == null)
-                return;
             if (result == DialogResult.OK)
             {
                 PointF[] field = GetField(editingFieldSet, iFieldSelected);
@@ -286,7 +277,6 @@ namespace RALTAVEL
             }
             if (fe.bEdited)
             {
-                bPointsEdited = true;
                 SerializeNow();
                 AddEditStep();
             }
@@ -318,8 +308,6 @@ namespace RALTAVEL
         /// </summary>
         public void SerializeNow()
         {
-            if (editingFieldSet == null)
-                return;
             for (int i = 0; i < Program.iPointCount; i++)
             {
                 editingFieldSet.pfField1[i] = RoundPoint(ScreenToPhysics(pFieldBounday1[i]));
@@ -327,9 +315,7 @@ namespace RALTAVEL
                 editingFieldSet.pfField3[i] = RoundPoint(ScreenToPhysics(pFieldBounday3[i]));
             }
             editingFieldSet.UpdateDerivedArrays();
-            bPointsEdited = false;
-            if (editingFieldSetIndex >= 0 && editingFieldSetIndex < fieldSetViews.Count)
-                fieldSetViews[editingFieldSetIndex].Invalidate();
+            fieldSetViews[editingFieldSetIndex].Invalidate();
         }
 
         private static PointF RoundPoint(PointF p)
@@ -358,8 +344,6 @@ namespace RALTAVEL
         /// </summary>
         private void AddEditStep()
         {
-            if (editOperations == null)
-                return;
             for (int i = editOperations.Steps.Count - 1; i > editOperations.CurrentStep; i--)
                 editOperations.Steps.RemoveAt(i);
             EditStep es = new EditStep();
@@ -405,10 +389,18 @@ namespace RALTAVEL
         {
             bool canUndo = editOperations != null && editOperations.CurrentStep > 0;
             bool canRedo = editOperations != null && editOperations.CurrentStep < editOperations.Steps.Count - 1;
-            btUndoFieldSet.Enabled = canUndo;
-            btUndoFieldSet.Image = canUndo ? Properties.Resources.撤销 : Properties.Resources.撤销禁;
-            btRedoFieldSet.Enabled = canRedo;
-            btRedoFieldSet.Image = canRedo ? Properties.Resources.恢复 : Properties.Resources.恢复禁;
+            ShowUndoRedo(btUndoFieldSet, btRedoFieldSet, canUndo, canRedo);
+        }
+
+        /// <summary>
+        /// 撤销、恢复按钮（区域组页和轮廓场页）：可用时为彩色图标，否则为灰色图标
+        /// </summary>
+        private static void ShowUndoRedo(Button undo, Button redo, bool canUndo, bool canRedo)
+        {
+            undo.Enabled = canUndo;
+            undo.Image = canUndo ? Properties.Resources.撤销 : Properties.Resources.撤销禁;
+            redo.Enabled = canRedo;
+            redo.Image = canRedo ? Properties.Resources.恢复 : Properties.Resources.恢复禁;
         }
         #endregion
 
@@ -580,17 +572,23 @@ namespace RALTAVEL
         /// </summary>
         public void OpenProject(string fileName)
         {
-            ProjectSerialize loaded;
             using (FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
             {
-                BinaryFormatter bf = new BinaryFormatter();
-                bf.Binder = new ProjectSerializeBinder();
-                loaded = (ProjectSerialize)bf.Deserialize(stream);
+                ps = ReadProject(stream);
             }
-            ps = loaded;
             projectFileName = fileName;
             ShowProject();
             ShowProjectFileName();
+        }
+
+        /// <summary>
+        /// 读出项目（BinaryFormatter，经 ProjectSerializeBinder）：项目文件和设备内的配置
+        /// </summary>
+        private static ProjectSerialize ReadProject(Stream stream)
+        {
+            BinaryFormatter bf = new BinaryFormatter();
+            bf.Binder = new ProjectSerializeBinder();
+            return (ProjectSerialize)bf.Deserialize(stream);
         }
 
         /// <summary>

@@ -1,5 +1,3 @@
-using System;
-
 namespace RALTAVEL
 {
     public partial class frmMainPE

@@ -1,4 +1,3 @@
-using System;
 using System.Globalization;
 using System.Threading;
 using System.Windows.Forms;

@@ -1,8 +1,8 @@
 // Stand-in for the report viewer of Microsoft.Reporting.WinForms (assembly Microsoft.ReportViewer.WinForms),
 // which is not available here. It declares only the members RALTAVEL's print preview (frmPrv) calls.
-// It does not lay out the report definition: RefreshReport checks that the embedded .rdlc exists and that
-// every data set it declares has a data source, then shows what it is handed: the report's name, each data
-// source's rows as text, and the images those rows point to (when external images are enabled).
+// It does not lay out the report definition: RefreshReport checks that the embedded .rdlc exists, then
+// shows what it is handed: the report's name, each data source's rows as text, and the images those rows
+// point to.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -13,7 +13,6 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
-using System.Xml;
 
 namespace Microsoft.Reporting.WinForms
 {
@@ -76,10 +75,7 @@ namespace Microsoft.Reporting.WinForms
                             string value = Convert.ToString(table.Rows[r][col]);
                             if (IsImageLink(value))
                             {
-                                if (localReport.EnableExternalImages)
-                                    pictures.Add(MakePicture(col.ColumnName, value));
-                                else
-                                    text.AppendLine(col.ColumnName + ": (external images disabled)");
+                                pictures.Add(MakePicture(col.ColumnName, value));
                             }
                             else
                             {
@@ -147,8 +143,7 @@ namespace Microsoft.Reporting.WinForms
         }
 
         /// <summary>
-        /// A captioned picture of the file a "file:" link names. The link's path is tried as written
-        /// first, then as a URI. Files are opened through the imaging library, as the writer saved them,
+        /// A captioned picture of the file a "file:///" link names. Files are opened through the imaging library, as the writer saved them,
         /// because under Mono its file names are not remapped like those of System.IO (MONO_IOMAP).
         /// </summary>
         private static Control MakePicture(string caption, string link)
@@ -165,13 +160,7 @@ namespace Microsoft.Reporting.WinForms
             lb.TextAlign = ContentAlignment.MiddleCenter;
             lb.Text = caption;
 
-            pb.Image = LoadImage(link.Substring(link.StartsWith("file:///", StringComparison.OrdinalIgnoreCase) ? 8 : 5));
-            if (pb.Image == null)
-            {
-                Uri uri;
-                if (Uri.TryCreate(link, UriKind.Absolute, out uri) && uri.IsFile)
-                    pb.Image = LoadImage(uri.LocalPath);
-            }
+            pb.Image = LoadImage(link.Substring(8));
             if (pb.Image == null)
                 lb.Text = caption + " (not found)";
             box.Controls.Add(pb);
@@ -228,39 +217,15 @@ namespace Microsoft.Reporting.WinForms
         }
 
         /// <summary>
-        /// Null when the definition can be read and every data set it declares has a data source;
-        /// otherwise what is wrong.
+        /// Null when the definition is embedded in the assembly that named it; otherwise what is wrong.
         /// </summary>
         internal string CheckDefinition()
         {
-            if (string.IsNullOrEmpty(reportEmbeddedResource))
-                return "No report definition has been specified.";
-            Stream s = resourceAssembly == null ? null : resourceAssembly.GetManifestResourceStream(reportEmbeddedResource);
+            Stream s = resourceAssembly.GetManifestResourceStream(reportEmbeddedResource);
             if (s == null)
                 return "The report definition '" + reportEmbeddedResource + "' is not embedded in "
-                    + (resourceAssembly == null ? "any assembly" : resourceAssembly.GetName().Name) + ".";
-            XmlDocument doc = new XmlDocument();
-            try
-            {
-                using (s)
-                    doc.Load(s);
-            }
-            catch (XmlException ex)
-            {
-                return "The report definition '" + reportEmbeddedResource + "' is not valid: " + ex.Message;
-            }
-            foreach (XmlElement ds in doc.GetElementsByTagName("DataSet"))
-            {
-                string name = ds.GetAttribute("Name");
-                bool supplied = false;
-                foreach (ReportDataSource rds in dataSources)
-                {
-                    if (rds.Name == name)
-                        supplied = true;
-                }
-                if (!supplied)
-                    return "No data source has been supplied for the data set '" + name + "'.";
-            }
+                    + resourceAssembly.GetName().Name + ".";
+            s.Dispose();
             return null;
         }
     }
