@@ -176,6 +176,7 @@ namespace RALTAVEL.Tests
             var ps = new ProjectSerialize { ModelNumber = "RALTAVEL-0427BP" };
             SetCase(ps, 7, 1, 4, 1, 1);
 
+            using (new MessageBoxCloser())
             using (frmPrv fp = LoadPreview(ps))
             {
                 Assert.Equal(0, Data(fp).T_Case16.Rows.Count);
@@ -200,6 +201,9 @@ namespace RALTAVEL.Tests
                     Assert.True(c.R > c.G + 40 && c.G == c.B, c.ToString());
                     Assert.Equal(Color.White.ToArgb(), empty.GetPixel(725, 780).ToArgb());
                 }
+                // the report reads the files: the 16 bitmaps drawn for them are released once saved
+                foreach (Bitmap b in (Bitmap[])typeof(frmPrv).GetField("bmp1", Inst).GetValue(fp))
+                    Assert.Throws<ArgumentException>(() => b.Width);
             }
         }
 

@@ -258,11 +258,13 @@ namespace RALTAVEL
                     e.Graphics.DrawRectangle(Pens.Blue, rect);
                 }
 
-                Font fontCD = new Font("Times New Roman", 6.8f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
-                // A null field throws here, and the catch ends painting after the axes and
-                // selection frame.
-                SizeF sizeCD = graphics.MeasureString(ContDetectionField.contourFieldName, fontCD);
-                graphics.DrawString(ContDetectionField.contourFieldName, fontCD, Brushes.Black, new PointF((Width - sizeCD.Width) / 2.0f, 0.0f));
+                using (Font fontCD = new Font("Times New Roman", 6.8f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134))))
+                {
+                    // A null field throws here, and the catch ends painting after the axes and
+                    // selection frame.
+                    SizeF sizeCD = graphics.MeasureString(ContDetectionField.contourFieldName, fontCD);
+                    graphics.DrawString(ContDetectionField.contourFieldName, fontCD, Brushes.Black, new PointF((Width - sizeCD.Width) / 2.0f, 0.0f));
+                }
 
                 if (ContDetectionField.contourFieldLines.Count > 0)
                 {

@@ -93,10 +93,12 @@ namespace RALTAVEL
                 // many points.
                 if (fs.pfField1 != null)
                 {
-                    Font font = new Font("宋体", 7.8f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
-                    SizeF sizeName = g.MeasureString(fs.fieldName, font);
+                    using (Font font = new Font("宋体", 7.8f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134))))
+                    {
+                        SizeF sizeName = g.MeasureString(fs.fieldName, font);
 
-                    g.DrawString(fs.fieldName, font, Brushes.Black, new PointF((this.Width - sizeName.Width) / 2, 0));
+                        g.DrawString(fs.fieldName, font, Brushes.Black, new PointF((this.Width - sizeName.Width) / 2, 0));
+                    }
 
                     RectangleF boundRect = GetBoundRectangle(fs.pfField1, fs.pfField2, fs.pfField3);
 
@@ -265,15 +267,15 @@ namespace RALTAVEL
                         {
                             g.DrawPolygon(Pens.DarkGray, ptz);
                             g.SmoothingMode = SmoothingMode.AntiAlias;
-                            SolidBrush myBrush = new SolidBrush(Color.FromArgb(128, Color.Yellow));
-                            g.FillPolygon(myBrush, ptz);
+                            using (SolidBrush myBrush = new SolidBrush(Color.FromArgb(128, Color.Yellow)))
+                                g.FillPolygon(myBrush, ptz);
                         }
                         if (n6 > 1)
                         {
                             g.DrawPolygon(Pens.DarkGray, ptq);
                             g.SmoothingMode = SmoothingMode.AntiAlias;
-                            SolidBrush myBrush = new SolidBrush(Color.FromArgb(128, Color.Yellow));
-                            g.FillPolygon(myBrush, ptq);
+                            using (SolidBrush myBrush = new SolidBrush(Color.FromArgb(128, Color.Yellow)))
+                                g.FillPolygon(myBrush, ptq);
                         }
                     }
 
@@ -289,6 +291,7 @@ namespace RALTAVEL
                         else
                             myBrush = new SolidBrush(Color.FromArgb(128, Color.DarkOrange));
                         g.FillPolygon(myBrush, ptx);
+                        myBrush.Dispose();
                     }
                     if (n5 > 1)
                     {
@@ -300,21 +303,22 @@ namespace RALTAVEL
                         else
                             myBrush = new SolidBrush(Color.FromArgb(128, Color.DarkOrange));
                         g.FillPolygon(myBrush, ptp);
+                        myBrush.Dispose();
                     }
 
                     if (n1 > 1)
                     {
                         g.DrawPolygon(Pens.DarkGray, ptf);
                         g.SmoothingMode = SmoothingMode.AntiAlias;
-                        SolidBrush myBrush = new SolidBrush(Color.FromArgb(128, Color.DarkRed));
-                        g.FillPolygon(myBrush, ptf);
+                        using (SolidBrush myBrush = new SolidBrush(Color.FromArgb(128, Color.DarkRed)))
+                            g.FillPolygon(myBrush, ptf);
                     }
                     if (n4 > 1)
                     {
                         g.DrawPolygon(Pens.DarkGray, pto);
                         g.SmoothingMode = SmoothingMode.AntiAlias;
-                        SolidBrush myBrush = new SolidBrush(Color.FromArgb(128, Color.DarkRed));
-                        g.FillPolygon(myBrush, pto);
+                        using (SolidBrush myBrush = new SolidBrush(Color.FromArgb(128, Color.DarkRed)))
+                            g.FillPolygon(myBrush, pto);
                     }
                 }
             }

@@ -129,7 +129,7 @@ namespace RALTAVEL
 			// 
 			resources.ApplyResources(this.progressBar1, "progressBar1");
 			this.progressBar1.Name = "progressBar1";
-			this.progressBar1.Style = System.Windows.Forms.ProgressBarStyle.Marquee;
+			this.progressBar1.Style = System.Windows.Forms.ProgressBarStyle.Blocks;
 			// 
 			// btCancel
 			// 

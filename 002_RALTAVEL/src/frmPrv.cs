@@ -41,7 +41,7 @@ namespace RALTAVEL
         /// <summary>
         /// Fills one row with the settings, the 16 image paths and the 16 scene lines. The four
         /// listed models use T_Case16; all others use T_Case16PE with extra motor, resolution and
-        /// echo fields. Any exception is swallowed, which leaves the table without a row.
+        /// echo fields. Any exception is shown in a message box and leaves the table without a row.
         /// </summary>
         private void GetDataSet()
         {
@@ -117,8 +117,10 @@ namespace RALTAVEL
                 }
 
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 		#endregion
 
@@ -132,8 +134,9 @@ namespace RALTAVEL
 		#region 预览绘图
 		/// <summary>
 		/// Draws the 16 scenes on 1000 x 1000 bitmaps with the origin at (500, 800) and saves each
-		/// as "j.bmp". The 12 passed as scale is always replaced inside DrawPreview. An exception
-		/// stops the loop, so the later scenes are not written.
+		/// as "j.bmp", then releases it: the report reads the files. The 12 passed as scale is always
+		/// replaced inside DrawPreview. An exception is shown and stops the loop, so the later scenes
+		/// are not written.
 		/// </summary>
 		void DrawImage()
 		{
@@ -145,9 +148,13 @@ namespace RALTAVEL
 					bmp1[j] = new Bitmap(1000, 1000);
 					DrawPreview(bmp1[j],12,j,bmp1[j].Width/2,bmp1[j].Height-200);
 					bmp1[j].Save(Application.StartupPath +"\\"+j.ToString() + ".bmp");
+					bmp1[j].Dispose();
 				}
 			}
-			catch{}
+			catch(Exception ex)
+			{
+				MessageBox.Show(ex.Message);
+			}
 		}
 
 		private void DrawPreview(Bitmap bmp,double dS,int iCur, int iCtx, int iCty)
@@ -319,15 +326,15 @@ namespace RALTAVEL
 				{
 					gra.DrawPolygon(Pens.DarkGray, darr3);
 					Color cl = Color.FromArgb(128,Color.Yellow);
-					SolidBrush sb = new SolidBrush(cl);
-					gra.FillPolygon(sb,darr3);
+					using (SolidBrush sb = new SolidBrush(cl))
+						gra.FillPolygon(sb,darr3);
 				}
 				if(n6>1 && ps.WorkMode == 2)
 				{
 					gra.DrawPolygon(Pens.DarkGray, darr6);
 					Color cl = Color.FromArgb(128,Color.Yellow);
-					SolidBrush sb = new SolidBrush(cl);
-					gra.FillPolygon(sb,darr6);
+					using (SolidBrush sb = new SolidBrush(cl))
+						gra.FillPolygon(sb,darr6);
 				}
 				if(n2>1)
 				{
@@ -341,8 +348,8 @@ namespace RALTAVEL
 					{
 						cl = Color.FromArgb(128,Color.DarkRed);
 					}
-					SolidBrush sb = new SolidBrush(cl);
-					gra.FillPolygon(sb,darr2);
+					using (SolidBrush sb = new SolidBrush(cl))
+						gra.FillPolygon(sb,darr2);
 				}
 				if(n5>1)
 				{
@@ -356,25 +363,26 @@ namespace RALTAVEL
 					{
 						cl = Color.FromArgb(128,Color.DarkRed);
 					}
-					SolidBrush sb = new SolidBrush(cl);
-					gra.FillPolygon(sb,darr5);
+					using (SolidBrush sb = new SolidBrush(cl))
+						gra.FillPolygon(sb,darr5);
 				}
 				if(n1>1)
 				{
 					gra.DrawPolygon(Pens.DarkGray, darr1);
 					Color cl = Color.FromArgb(128,Color.DarkRed);
-					SolidBrush sb = new SolidBrush(cl);
-					gra.FillPolygon(sb,darr1);
+					using (SolidBrush sb = new SolidBrush(cl))
+						gra.FillPolygon(sb,darr1);
 				}
 				if(n4>1)
 				{
 					gra.DrawPolygon(Pens.DarkGray, darr4);
 					Color cl = Color.FromArgb(128,Color.DarkRed);
-					SolidBrush sb = new SolidBrush(cl);
-					gra.FillPolygon(sb,darr4);
+					using (SolidBrush sb = new SolidBrush(cl))
+						gra.FillPolygon(sb,darr4);
 				}
 				gra.DrawLine(Pens.Black,new Point(iCtx,bmp.Height - 5),new Point(iCtx,5));
 				gra.DrawLine(Pens.Black,new Point(5,iCty),new Point(bmp.Width - 5,iCty));
+				gra.Dispose();
 			}
 			catch(Exception)
 			{
