@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.Reflection;
@@ -193,6 +194,33 @@ namespace RALTAVEL.Tests
         }
 
         [Fact]
+        public void Speed_RangeChoiceKeepsTheValueOfABoxThatDoesNotParse()
+        {
+            form.ps.encoderCfg.minSpeed = -2000;
+            form.ps.encoderCfg.maxSpeed = 2000;
+            Case(0).dynamicInputCondition[0].minSpeed = 200;
+            Case(0).dynamicInputCondition[0].maxSpeed = 1500;
+            Case(0).dynamicInputCondition[1].minSpeed = 300;
+            Case(0).dynamicInputCondition[1].maxSpeed = 1200;
+            form.ShowProject();
+            ShowCases();
+            MonitorCaseItem row = form.caseItems[0];
+
+            row.tbSpeed1Min.Text = "";                  // emptied, then the range is chosen again
+            Raise(row.tbSpeed1Min, "OnLostFocus");
+            row.tbSpeed1Max.Text = "1800";
+            Choose(Get<ComboBox>(row, "cmbSpeed1UseType"), 1);
+            Assert.Equal(200, Case(0).dynamicInputCondition[0].minSpeed);
+            Assert.Equal(1800, Case(0).dynamicInputCondition[0].maxSpeed);
+
+            row.tbSpeed2Max.Text = "-";
+            Raise(row.tbSpeed2Max, "OnLostFocus");
+            Choose(Get<ComboBox>(row, "cmbSpeed2UseType"), 1);
+            Assert.Equal(300, Case(0).dynamicInputCondition[1].minSpeed);
+            Assert.Equal(1200, Case(0).dynamicInputCondition[1].maxSpeed);
+        }
+
+        [Fact]
         public void ZoneGroupAndContour_ChoiceShowsInRowAndEditor()
         {
             ShowCases();
@@ -246,6 +274,35 @@ namespace RALTAVEL.Tests
             Assert.All(form.caseItems, r => Assert.Equal(1, r.WorkMode));
             Assert.Equal(1, form.caseFieldSet.WorkMode);
             Assert.Equal(form.caseItems[0].Top - form.signalView.Height, form.signalView.Top);
+        }
+
+        /// <summary>Handlers on a control's MouseEnter; each tooltip on the control adds one.</summary>
+        static int MouseEnterHandlers(Control c)
+        {
+            object key = typeof(Control).GetField("MouseEnterEvent", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            EventHandlerList events = (EventHandlerList)typeof(Component)
+                .GetProperty("Events", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(c, null);
+            Delegate d = events[key];
+            return d == null ? 0 : d.GetInvocationList().Length;
+        }
+
+        [Fact]
+        public void SignalStrip_RepeatedHoverOverTheWarningsReusesOneTip()
+        {
+            ShowCases();
+            SignalAssociationView strip = Assert.IsType<SignalAssociationView>(form.signalView);
+            Get<CheckBox>(strip, "chckBx_association_signal_alarm1").Checked = false;
+            Get<CheckBox>(strip, "chckBx_association_signal_alarm2").Checked = false;
+            foreach (string icon in new[] { "pictureBox_sav_warning_alarm1", "pictureBox_sav_warning_alarm2" })
+            {
+                PictureBox warning = Get<PictureBox>(strip, icon);
+                Assert.True(warning.Visible);
+                Raise(warning, "OnMouseHover");
+                int once = MouseEnterHandlers(warning);
+                Raise(warning, "OnMouseHover");
+                Raise(warning, "OnMouseHover");
+                Assert.Equal(once, MouseEnterHandlers(warning));
+            }
         }
 
         [Fact]

@@ -572,7 +572,7 @@ namespace RALTAVEL
                 }
                 else
                 {
-                    panelEx_max.BorderColor = Color.Black;
+                    panelEx_max.BorderColor = Color.DimGray;
                 }
 
                 m_nErrorType_minSpeed = CheckVelocityValue(dynamicInputSignal.minSpeed);

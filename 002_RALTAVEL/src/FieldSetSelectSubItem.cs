@@ -201,6 +201,7 @@ namespace RALTAVEL
                 graphics.DrawLine(Pens.Blue, new Point(centerX, 5), new Point(centerX, centerY));
                 if (pts == null)
                 {
+                    graphics.Dispose();
                     return;
                 }
                 RectangleF boundRect = GetBoundRectangle(pts);
@@ -249,6 +250,8 @@ namespace RALTAVEL
                 }
                 points[points.Length - 1] = new PointF();
                 graphics.FillPolygon(alpBrush, points);
+                alpBrush.Dispose();
+                graphics.Dispose();
             }
             catch (Exception e1)
             {
@@ -268,6 +271,7 @@ namespace RALTAVEL
                 graphics.DrawLine(Pens.Blue, new Point(centerX, 5), new Point(centerX, centerY));
                 if (pts == null)
                 {
+                    graphics.Dispose();
                     return;
                 }
                 graphics.TranslateTransform(centerX, centerY);//center graph
@@ -314,6 +318,8 @@ namespace RALTAVEL
                 }
                 points[points.Length - 1] = new PointF();
                 graphics.FillPolygon(alpBrush, points);
+                alpBrush.Dispose();
+                graphics.Dispose();
 
             }
             catch (Exception e1)
@@ -334,6 +340,7 @@ namespace RALTAVEL
                 graphics.DrawLine(Pens.Blue, new Point(centerX, 5), new Point(centerX, centerY));
                 if (pts == null)
                 {
+                    graphics.Dispose();
                     return;
                 }
                 
@@ -380,6 +387,8 @@ namespace RALTAVEL
                         }
                     }
                 }
+                alpBrush.Dispose();
+                graphics.Dispose();
             }
             catch (Exception e2)
             {
@@ -627,6 +636,8 @@ namespace RALTAVEL
                     b = new SolidBrush(Color.White);
                 }
                 g.FillRectangle(b, r);
+                b.Dispose();
+                g.Dispose();
             }
             catch
             { }

@@ -697,9 +697,9 @@ namespace RALTAVEL
         {
             if (!(sender is TextBox))
                 return;
-            // Return stores the name in the case without raising CaseNameChanged; only
+            // Ctrl or Return stores the name in the case without raising CaseNameChanged; only
             // tbName_LostFocus raises that event.
-            if (e.KeyCode == Keys.Control ||
+            if (e.KeyCode == Keys.ControlKey ||
                 e.KeyCode == Keys.Return)
             {
                 TextBox txbx = null;
@@ -868,7 +868,7 @@ namespace RALTAVEL
         // 画监控实例序号和名称
         void DrawCaseNumberName(Graphics graphics)
         {
-            Font font = new Font("宋体", 9f);
+            Font font;
             // The font is chosen at each paint from the UI culture: any culture name containing
             // "zh" gets the first font, and all others get Times New Roman.
             if (System.Threading.Thread.CurrentThread.CurrentUICulture.Name.Contains("zh"))
@@ -887,11 +887,12 @@ namespace RALTAVEL
             sfSize = graphics.MeasureString(Properties.Resources.monitorCaseName, font);
             x = tbName.Location.X + tbName.Width / 2 - sfSize.Width / 2;
             graphics.DrawString(Properties.Resources.monitorCaseName, font, Brushes.Black, new PointF(x, y));
+            font.Dispose();
         }
         // 静态输入名称
         void DrawStaticName(Graphics graphics)
         {
-            Font font = new Font("宋体", 9f);
+            Font font;
             if (System.Threading.Thread.CurrentThread.CurrentUICulture.Name.Contains("zh"))
             {
                 font = new Font("宋体", 9f);
@@ -916,12 +917,13 @@ namespace RALTAVEL
             graphics.DrawString("E", font, Brushes.Black, new PointF(x, y));
             x = bnStaticInputF.Location.X + bnStaticInputF.Width / 2 - sfSize.Width / 2;
             graphics.DrawString("F", font, Brushes.Black, new PointF(x, y));
+            font.Dispose();
 
         }
         // 动态输入名称
         void DrawDynamicName(Graphics graphics)
         {
-            Font font = new Font("宋体", 9f);
+            Font font;
             if (System.Threading.Thread.CurrentThread.CurrentUICulture.Name.Contains("zh"))
             {
                 font = new Font("宋体", 9f);
@@ -938,12 +940,13 @@ namespace RALTAVEL
             sfSize = graphics.MeasureString(Properties.Resources.monitorCaseSpeed2Info, font);
             x = cmbSpeed2UseType.Location.X + cmbSpeed2UseType.Width/2 - sfSize.Width / 2;
             graphics.DrawString(Properties.Resources.monitorCaseSpeed2Info, font, Brushes.Black, new PointF(x, y));
+            font.Dispose();
             
         }
         // 轮廓场名称
         void DrawContourName(Graphics graphics)
         {
-            Font font = new Font("宋体", 9f);
+            Font font;
             if (System.Threading.Thread.CurrentThread.CurrentUICulture.Name.Contains("zh"))
             {
                 font = new Font("宋体", 9f);
@@ -966,11 +969,12 @@ namespace RALTAVEL
             // Placed so the caption's bottom touches the bottom of the control.
             y = Height - sfSize.Height;
             graphics.DrawString(str, font, Brushes.Black, new PointF(x, y));
+            font.Dispose();
         }
         // 字段组名称
         void DrawFieldName(Graphics graphics)
         {
-            Font font = new Font("宋体", 9f);
+            Font font;
             if (System.Threading.Thread.CurrentThread.CurrentUICulture.Name.Contains("zh"))
             {
                 font = new Font("宋体", 9f);
@@ -1016,6 +1020,7 @@ namespace RALTAVEL
                 y = Height - sfSize.Height;
                 graphics.DrawString(str, font, Brushes.Black, new PointF(x, y));
             }
+            font.Dispose();
         }
         //监控实例控件间分割线
         void DrawVerticalLines(Graphics graphics)
@@ -1096,6 +1101,7 @@ namespace RALTAVEL
             }
             pts[pts.Length - 1] = new PointF();
             graphics.FillPolygon(solidBrush, pts);
+            solidBrush.Dispose();
             // Clears every transform on the Graphics, including any set before this call, so later
             // drawing is back in plain client pixels.
             graphics.ResetTransform();
@@ -1458,7 +1464,8 @@ namespace RALTAVEL
         {
             // Index 0 stores Always in both min and max and leaves the box text as it is. Choosing
             // the range reads both boxes back, so the previous numbers, or the encoder limits
-            // shown for Always, become the new range.
+            // shown for Always, become the new range. As on focus loss, a box whose text does not
+            // parse, such as an empty box or a lone "-", leaves its value unchanged.
             if (cmbSpeed1UseType.SelectedIndex == 0)
             {
                 monitorCase.dynamicInputCondition[0].minSpeed = (int)DynamicInput.Always;
@@ -1468,8 +1475,10 @@ namespace RALTAVEL
             }
             else
             {
-                monitorCase.dynamicInputCondition[0].minSpeed = int.Parse(tbSpeed1Min.Text);
-                monitorCase.dynamicInputCondition[0].maxSpeed = int.Parse(tbSpeed1Max.Text);
+                if (int.TryParse(tbSpeed1Min.Text, out int min))
+                    monitorCase.dynamicInputCondition[0].minSpeed = min;
+                if (int.TryParse(tbSpeed1Max.Text, out int max))
+                    monitorCase.dynamicInputCondition[0].maxSpeed = max;
                 tbSpeed1Min.Enabled = true;
                 tbSpeed1Max.Enabled = true;
             }
@@ -1489,8 +1498,10 @@ namespace RALTAVEL
             }
             else
             {
-                monitorCase.dynamicInputCondition[1].minSpeed = int.Parse(tbSpeed2Min.Text);
-                monitorCase.dynamicInputCondition[1].maxSpeed = int.Parse(tbSpeed2Max.Text);
+                if (int.TryParse(tbSpeed2Min.Text, out int min))
+                    monitorCase.dynamicInputCondition[1].minSpeed = min;
+                if (int.TryParse(tbSpeed2Max.Text, out int max))
+                    monitorCase.dynamicInputCondition[1].maxSpeed = max;
                 tbSpeed2Min.Enabled = true;
                 tbSpeed2Max.Enabled = true;
             }
@@ -1749,8 +1760,8 @@ namespace RALTAVEL
             }
             TextBox txt = null;
             txt = sender as TextBox;
-            // A first '-' is accepted at any caret position; only a second one is refused.
-            if (e.KeyChar == '-' && txt.Text.IndexOf('-') >= 0)//光标在最前面且前面已有负号
+            // '-' is accepted only at the start, and only once.
+            if (e.KeyChar == '-' && (txt.Text.IndexOf('-') >= 0 || txt.SelectionStart != 0))//光标不在最前面或已有负号
             { e.Handled = true; return; }
             if (char.IsNumber(e.KeyChar))
             {

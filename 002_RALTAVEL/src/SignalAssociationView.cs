@@ -8,9 +8,13 @@ namespace RALTAVEL
 {
     public partial class SignalAssociationView : UserControl
     {
+        // One tip for both warning icons, reused on every hover and released with the view.
+        private readonly ToolTip tt = new ToolTip();
+
         public SignalAssociationView()
         {
             InitializeComponent();
+            Disposed += (s, e) => tt.Dispose();
         }
 
         private void pictureBox_sav_warning_alarm1_MouseHover(object sender, EventArgs e)
@@ -19,7 +23,6 @@ namespace RALTAVEL
             if (false == pictureBox_sav_warning_alarm1.Visible)
                 return;
 
-            ToolTip tt = new ToolTip();
             tt.SetToolTip(pictureBox_sav_warning_alarm1, Properties.Resources.alarm1WithoutAlarmSignal);
         }
         private void pictureBox_sav_warning_alarm2_MouseHover(object sender, EventArgs e)
@@ -27,7 +30,6 @@ namespace RALTAVEL
             if (false == pictureBox_sav_warning_alarm2.Visible)
                 return;
 
-            ToolTip tt = new ToolTip();
             tt.SetToolTip(pictureBox_sav_warning_alarm2, Properties.Resources.alarm2WithoutAlarmSignal);
         }
         /// <summary>
