@@ -226,6 +226,72 @@ namespace RALTAVEL.Tests
         }
 
         [Fact]
+        public void MotorDialogReportsAFailedReadOrWriteAsFailed()
+        {
+            // no device connected: both requests end without an answer
+            fm = new frmMainPE();
+            using (MessageBoxCloser mb = new MessageBoxCloser())
+            using (frmMotorSpeedAngleResolution dlg = new frmMotorSpeedAngleResolution(fm))
+            {
+                Call(dlg, "bnReadDevicePars_Click");
+                Call(dlg, "bnWriteDevicePars_Click");
+                Assert.Equal(new[] { Properties.Resources.connectClosedChecking, Properties.Resources.connectClosedChecking }, mb.Texts);
+            }
+        }
+
+        [Fact]
+        public void ClosingTheWindowDialogEndsItsRefreshWhileTheDeviceStaysSilent()
+        {
+            // a device that answers the identify request and nothing after it
+            TcpListener mute = new TcpListener(IPAddress.Loopback, 0);
+            mute.Start();
+            Socket accepted = null;
+            Thread device = new Thread(() =>
+            {
+                accepted = mute.AcceptSocket();
+                TcpFrameStruct frame = new TcpFrameStruct();
+                frame.Initialize();
+                byte[] buffer = new byte[256];
+                try
+                {
+                    int n;
+                    while ((n = accepted.Receive(buffer)) > 0)
+                        for (int i = 0; i < n; i++)
+                            if (TcpFrameCodec.Feed(frame, buffer[i]) == TcpFrameCodec.FeedResult.Complete && frame.cmdType == TcpFrameCodec.CmdIdentify)
+                                accepted.Send(new StandInScanner(null, null).Answer(frame.cmdType, frame.info));
+                }
+                catch (SocketException) { }
+                catch (ObjectDisposedException) { }
+            });
+            device.IsBackground = true;
+            device.Start();
+            try
+            {
+                fm = new frmMainPE();
+                fm.devicePort = ((IPEndPoint)mute.LocalEndpoint).Port;
+                fm.deviceTimeout = 5000;
+                Assert.True(fm.Connect());
+                using (frmWindowSmudge dlg = new frmWindowSmudge(fm))
+                {
+                    IntPtr handle = dlg.Handle;     // the refresh thread invokes on the form
+                    Call(dlg, "frmAdcShow_Load");
+                    WaitFor(() => fm.communictionMode == 20);       // its read is out and unanswered
+                    dlg.GetType().GetMethod("frmWindowSmudge_FormClosing", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(dlg, new object[] { dlg, new FormClosingEventArgs(CloseReason.UserClosing, false) });
+                    DateTime closed = DateTime.Now;
+                    WaitFor(() => !dlg.threadReceiveAndSend.IsAlive);
+                    Assert.True(DateTime.Now - closed < TimeSpan.FromSeconds(2), "the refresh thread waited for the timeout");
+                }
+            }
+            finally
+            {
+                mute.Stop();
+                if (accepted != null)
+                    accepted.Close();
+            }
+        }
+
+        [Fact]
         public void CompareReadsTheDevicesConfigurationInSeveralFrames()
         {
             ProjectSerialize device = new ProjectSerialize();

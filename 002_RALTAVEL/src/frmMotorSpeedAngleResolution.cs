@@ -729,11 +729,14 @@ namespace RALTAVEL
                 // Rebuilds both combo boxes from fppe.ps.devicePars, so the dialog shows whatever
                 // MotorSpeed and AngleResolution the read left there.
                 initialTool();
-                // Shown only when nothing above threw. Any exception jumps to the empty catch,
-                // skips this message and leaves no trace.
-                MessageBox.Show("读取设备参数成功！");
+                // A mode of 2 after the wait means the device answered; a failed request ends
+                // with bDone but leaves the mode elsewhere. An exception shows its message.
+                MessageBox.Show(fppe.communictionMode == 2 ? "读取设备参数成功！" : Properties.Resources.connectClosedChecking);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         /// <summary>
@@ -757,11 +760,13 @@ namespace RALTAVEL
                 // Redrawn after the write so the combo boxes reflect fppe.ps.devicePars as it
                 // stands once the exchange is done.
                 initialTool();
-                // Reached only if no exception was thrown. Otherwise the empty catch skips this
-                // message.
-                MessageBox.Show("修改设备参数成功！");
+                // Success only with mode 2, as in the read; an exception shows its message.
+                MessageBox.Show(fppe.communictionMode == 2 ? "修改设备参数成功！" : Properties.Resources.connectClosedChecking);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
 

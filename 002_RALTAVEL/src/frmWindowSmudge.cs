@@ -193,15 +193,20 @@ namespace RALTAVEL
                 this.Invoke(myDelegateWithoutParameter);
 
                 // Each pass sets the mode back to 20, so a mode the parent set in between does not
-                // stop the polling. Only bBreak does.
+                // stop the polling. Only bBreak does. The pass starts on the UI thread, so it cannot
+                // change the mode and done flags while Read or Calibrate checks them there.
                 while (!bBreak)
                 {
-                    frmParentPE.bReadAdcDone = false;
-                    frmParentPE.communictionMode = 20;
-                    frmParentPE.ReadSmudgeResult();
-                    // This polls every 500 ms. It stops when the parent marks the read as done or
-                    // moves the mode away from 20.
-                    while (!frmParentPE.bReadAdcDone && frmParentPE.communictionMode == 20)
+                    myDelegateWithoutParameter = () =>
+                    {
+                        frmParentPE.bReadAdcDone = false;
+                        frmParentPE.communictionMode = 20;
+                        frmParentPE.ReadSmudgeResult();
+                    };
+                    this.Invoke(myDelegateWithoutParameter);
+                    // This polls every 500 ms. It stops when the parent marks the read as done,
+                    // moves the mode away from 20 or the form is closing.
+                    while (!frmParentPE.bReadAdcDone && frmParentPE.communictionMode == 20 && !bBreak)
                     {
                         System.Threading.Thread.Sleep(500);
                     }
@@ -235,8 +240,8 @@ namespace RALTAVEL
         {
             try
             {
-                // Both the worker loop and the timer stop on this flag. The worker sees it only
-                // after its current wait has ended.
+                // Both the worker loop and the timer stop on this flag. The worker sees it at its
+                // next 500 ms poll.
                 bBreak = true;
             }
             catch
