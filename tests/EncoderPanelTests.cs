@@ -182,6 +182,12 @@ namespace RALTAVEL.Tests
                     box.SelectAll();
                     Menu(box, 1);
                     Assert.Equal("300", box.Text);
+                    Clipboard.SetText("-5");                         // after the digits it would make 300-5, which the checks cannot parse
+                    box.Select(3, 0);
+                    PasteKey(box);
+                    Assert.Equal("300", box.Text);
+                    Menu(box, 1);
+                    Assert.Equal("300", box.Text);
                     box.SelectAll();
                     Clipboard.SetText("0");
                     Menu(box, 0);                                    // 复制
@@ -210,7 +216,8 @@ namespace RALTAVEL.Tests
                 Assert.True(Shown(panel, "pictureBox_errorTip_maxSpeed"));
                 Assert.False(Shown(panel, "pictureBox_errorTip_minSpeed"));
 
-                Type(panel, "textBox_maxSpeed", "-");                // half-typed: ignored
+                Type(panel, "textBox_maxSpeed", "-");                // half-typed: ignored, also on Enter
+                Raise(Box(panel, "textBox_maxSpeed"), "OnKeyDown", new KeyEventArgs(Keys.Return));
                 Assert.Equal(1, changes);
                 Assert.Equal(25000, panel.MaxSpeed);
 
@@ -245,6 +252,9 @@ namespace RALTAVEL.Tests
                 Type(dbl, "textBox_encoder2_pulse", "1000");         // critical velocity 2000
                 Assert.Equal(-3000, dbl.MinSpeed);
                 Assert.True(dbl.MinSpeedOutOfLimit && dbl.MaxSpeedOutOfLimit);
+                Type(dbl, "textBox_minSpeed", "-");                  // half-typed, then Enter: ignored
+                Raise(Box(dbl, "textBox_minSpeed"), "OnKeyDown", new KeyEventArgs(Keys.Return));
+                Assert.Equal(-3000, dbl.MinSpeed);
             }
         }
 

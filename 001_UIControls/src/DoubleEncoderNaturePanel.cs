@@ -636,7 +636,10 @@ namespace UIControls
                             string sPaste = Clipboard.GetText().Trim();
 
                             // 插入前先截短粘贴的文本，使文本框最多 9 位数，不会出现 1000000000这样位数的数字（Mono 下 SelectedText 不受 MaxLength 限制）
-                            txtBx.SelectedText = sPaste.Substring(0, Math.Min(sPaste.Length, 9 - txtBx.TextLength + txtBx.SelectionLength));
+                            sPaste = sPaste.Substring(0, Math.Min(sPaste.Length, 9 - txtBx.TextLength + txtBx.SelectionLength));
+                            // 插入后的文本也须是整数：数字后面粘贴带负号的数会使文本无法解析，而 TextChanged 中的异常在这里被丢弃
+                            int.Parse(txtBx.Text.Remove(txtBx.SelectionStart, txtBx.SelectionLength).Insert(txtBx.SelectionStart, sPaste));
+                            txtBx.SelectedText = sPaste;
                         }
                         catch (Exception)
                         {
@@ -842,7 +845,7 @@ namespace UIControls
 
             // Enter commits the value as a text change does, but raises onSubEnterKeyDown
             // instead of the text-change events.
-            if (e.KeyCode == Keys.Control || e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.ControlKey || e.KeyCode == Keys.Return)
             {
                 TextBox txBx = null;
                 txBx = sender as TextBox;
@@ -1237,7 +1240,10 @@ namespace UIControls
                         string sPaste = Clipboard.GetText().Trim();
 
                         // 插入前先截短粘贴的文本，使文本框最多 9 位数，不会出现 1000000000这样位数的数字（Mono 下 SelectedText 不受 MaxLength 限制）
-                        ((TextBox)sender).SelectedText = sPaste.Substring(0, Math.Min(sPaste.Length, 9 - ((TextBox)sender).TextLength + ((TextBox)sender).SelectionLength));
+                        sPaste = sPaste.Substring(0, Math.Min(sPaste.Length, 9 - ((TextBox)sender).TextLength + ((TextBox)sender).SelectionLength));
+                        // 插入后的文本也须是整数，同右键菜单的粘贴
+                        int.Parse(((TextBox)sender).Text.Remove(((TextBox)sender).SelectionStart, ((TextBox)sender).SelectionLength).Insert(((TextBox)sender).SelectionStart, sPaste));
+                        ((TextBox)sender).SelectedText = sPaste;
                     }
                     catch (Exception)
                     {
@@ -1404,9 +1410,11 @@ namespace UIControls
             this.Update(); // 前面的语言变化了，在线有效
         }
 
+        // 提示图标的工具提示，悬停时复用
+        private ToolTip tip_reminder = null;
         private void pictureBox_reminder_e1234_MouseHover(object sender, EventArgs e)
         {
-            ToolTip tip = new ToolTip();
+            ToolTip tip = tip_reminder ?? (tip_reminder = new ToolTip(this.components));
             tip.SetToolTip(this.pictureBox_reminder_e1234, Resources.valueReminderOfPluse);
         }
 

@@ -393,9 +393,13 @@ namespace UIControls
                         Convert.ToInt64(Clipboard.GetText());
                         // The pasted text is cut before it goes in, so the box holds 9 characters at
                         // most (under Mono, SelectedText ignores MaxLength). 999999999 still fits
-                        // below int.MaxValue (2147483647).
+                        // below int.MaxValue (2147483647). The text the box will hold must parse too:
+                        // a signed number pasted after digits would not, and would only fail inside
+                        // the TextChanged check, where the exception is dropped with the text in.
                         string sPaste = Clipboard.GetText().Trim();
-                        ((TextBox)sender).SelectedText = sPaste.Substring(0, Math.Min(sPaste.Length, 9 - ((TextBox)sender).TextLength + ((TextBox)sender).SelectionLength));
+                        sPaste = sPaste.Substring(0, Math.Min(sPaste.Length, 9 - ((TextBox)sender).TextLength + ((TextBox)sender).SelectionLength));
+                        int.Parse(((TextBox)sender).Text.Remove(((TextBox)sender).SelectionStart, ((TextBox)sender).SelectionLength).Insert(((TextBox)sender).SelectionStart, sPaste));
+                        ((TextBox)sender).SelectedText = sPaste;
                     }
                     catch (Exception)
                     {
@@ -453,7 +457,9 @@ namespace UIControls
                         {
                             Convert.ToInt64(Clipboard.GetText());
                             string sPaste = Clipboard.GetText().Trim();
-                            txt_current.SelectedText = sPaste.Substring(0, Math.Min(sPaste.Length, 9 - txt_current.TextLength + txt_current.SelectionLength));
+                            sPaste = sPaste.Substring(0, Math.Min(sPaste.Length, 9 - txt_current.TextLength + txt_current.SelectionLength));
+                            int.Parse(txt_current.Text.Remove(txt_current.SelectionStart, txt_current.SelectionLength).Insert(txt_current.SelectionStart, sPaste));
+                            txt_current.SelectedText = sPaste;
                         }
                         catch (Exception)
                         {
@@ -661,7 +667,7 @@ namespace UIControls
             if ((e.KeyData == (Keys.V | Keys.Control) || e.KeyData == (Keys.Insert | Keys.Shift)) && sender != textBox_minSpeed && sender != textBox_maxSpeed)
                 e.SuppressKeyPress = true;
             // Keys.Return is the Enter key.
-            if (e.KeyCode == Keys.Control || e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.ControlKey || e.KeyCode == Keys.Return)
             {
                 TextBox txtBx = null;
                 txtBx = sender as TextBox;
@@ -935,9 +941,10 @@ namespace UIControls
             Update(); //刷新窗口
         }
 
+        private ToolTip toolTip_reminder = null;    //提示图标的工具提示，悬停时复用。
         private void pictureBox_reminder_e1_MouseHover(object sender, EventArgs e)
         {
-            ToolTip toolTip = new ToolTip();
+            ToolTip toolTip = toolTip_reminder ?? (toolTip_reminder = new ToolTip(components));
             toolTip.SetToolTip(pictureBox_reminder_e1, Resources.valueReminderOfPluse);
         }
 
