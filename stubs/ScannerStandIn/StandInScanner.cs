@@ -1,5 +1,5 @@
 // Stands in for the safety laser scanner that RALTAVEL configures over TCP (the device behind
-// frmMainPE's Device menu). It speaks the frame of 002_RALTAVEL/src/TcpFrameCodec.cs and answers
+// frmMainPE's Device menu). It speaks the frame of RALTAVEL/src/TcpFrameCodec.cs and answers
 // from its own state: device information, device parameters, the front window's 10 ADC values
 // and their baseline, and a configuration (a project file's bytes) sent in numbered chunks.
 using System;
