@@ -139,10 +139,10 @@ namespace RALTAVEL
             {
                 if (dynamicInputSignal == null)
                     return;
-                // Only custom ranges are clamped, so the 32766 and 32767 states keep their
+                // Only custom ranges are clamped, so the Ignore and Always states keep their
                 // meaning. With encoder -3000..3000, a stored min of -5000 becomes -3000. Min is
                 // only raised and max is only lowered.
-                if (dynamicInputSignal.minSpeed != 32766 && dynamicInputSignal.minSpeed != 32767)
+                if (dynamicInputSignal.minSpeed != (int)DynamicInput.Ignore && dynamicInputSignal.minSpeed != (int)DynamicInput.Always)
                 {
                     if (dynamicInputSignal.minSpeed < encodersCfg.minSpeed)
                     {
@@ -163,10 +163,10 @@ namespace RALTAVEL
         {
             try
             {
-                // Values are copied only when the incoming signal moves into or out of the 32766
+                // Values are copied only when the incoming signal moves into or out of the Ignore
                 // state. Any other difference in inputSignal is ignored, and only the display is
                 // refreshed.
-                if ((inputSignal.minSpeed == 32766 && this.DynamicInputSignal.minSpeed != 32766) || ((inputSignal.minSpeed != 32766 && this.DynamicInputSignal.minSpeed == 32766)))
+                if ((inputSignal.minSpeed == (int)DynamicInput.Ignore && this.DynamicInputSignal.minSpeed != (int)DynamicInput.Ignore) || ((inputSignal.minSpeed != (int)DynamicInput.Ignore && this.DynamicInputSignal.minSpeed == (int)DynamicInput.Ignore)))
                 {
                     this.DynamicInputSignal.minSpeed = inputSignal.minSpeed;
                     this.DynamicInputSignal.maxSpeed = inputSignal.maxSpeed;
@@ -187,7 +187,7 @@ namespace RALTAVEL
                 if (dynamicInputSignal == null)
                     return;
 
-                if (dynamicInputSignal.minSpeed == 32766)
+                if (dynamicInputSignal.minSpeed == (int)DynamicInput.Ignore)
                 {
                     cmbUseType.SelectedIndex = 0;
                     tbMinSpeed.Text = "0";
@@ -198,7 +198,7 @@ namespace RALTAVEL
                     // own Enabled flags.
                     this.Enabled = false;
                 }
-                else if (dynamicInputSignal.minSpeed == 32767)
+                else if (dynamicInputSignal.minSpeed == (int)DynamicInput.Always)
                 {
                     cmbUseType.SelectedIndex = 0;
                     tbMinSpeed.Text = encodersCfg.minSpeed.ToString();
@@ -249,10 +249,10 @@ namespace RALTAVEL
             {
                 if (cmbUseType.SelectedIndex == 0)
                 {
-                    // 32767 in both fields selects the full encoder range. The boxes show the
+                    // Always in both fields selects the full encoder range. The boxes show the
                     // encoder limits only for display.
-                    dynamicInputSignal.minSpeed = 32767;
-                    dynamicInputSignal.maxSpeed = 32767;
+                    dynamicInputSignal.minSpeed = (int)DynamicInput.Always;
+                    dynamicInputSignal.maxSpeed = (int)DynamicInput.Always;
                     tbMinSpeed.Text = encodersCfg.minSpeed.ToString();
                     tbMaxSpeed.Text = encodersCfg.maxSpeed.ToString();
                     tbMinSpeed.Enabled = false;
@@ -651,7 +651,7 @@ namespace RALTAVEL
             dynamicInputSignal = valSpeedInfo;
             encodersCfg = valEncoder;
 
-            if (dynamicInputSignal.minSpeed == 32766)
+            if (dynamicInputSignal.minSpeed == (int)DynamicInput.Ignore)
             {
                 cmbUseType.SelectedIndex = 0;
                 tbMinSpeed.Text = "0";
@@ -660,7 +660,7 @@ namespace RALTAVEL
                 panelEx_min.BorderColor = Color.Gray;
                 this.Enabled = false;
             }
-            else if (dynamicInputSignal.minSpeed == 32767)
+            else if (dynamicInputSignal.minSpeed == (int)DynamicInput.Always)
             {
                 cmbUseType.SelectedIndex = 0;
                 tbMinSpeed.Text = encodersCfg.minSpeed.ToString();

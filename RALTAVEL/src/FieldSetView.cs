@@ -261,7 +261,7 @@ namespace RALTAVEL
                     // The detection field is drawn only in work mode 2. It is drawn first, so the
                     // warning and protective fields paint over it. Fills use alpha 128, so the
                     // fields underneath stay visible.
-                    if (WorkMode == 2)
+                    if (WorkMode == (int)FieldWorkMode.ProtectWarningZoneMode)
                     {
                         if (n3 > 1)
                         {
@@ -286,7 +286,7 @@ namespace RALTAVEL
                         SolidBrush myBrush;
                         // In work mode 1 the second field gets the same colour as the protective
                         // field; otherwise it is orange.
-                        if (WorkMode == 1)
+                        if (WorkMode == (int)FieldWorkMode.ProtectZoneMode)
                             myBrush = new SolidBrush(Color.FromArgb(128, Color.DarkRed));
                         else
                             myBrush = new SolidBrush(Color.FromArgb(128, Color.DarkOrange));
@@ -298,7 +298,7 @@ namespace RALTAVEL
                         g.DrawPolygon(Pens.DarkGray, ptp);
                         g.SmoothingMode = SmoothingMode.AntiAlias;
                         SolidBrush myBrush;
-                        if (WorkMode == 1)
+                        if (WorkMode == (int)FieldWorkMode.ProtectZoneMode)
                             myBrush = new SolidBrush(Color.FromArgb(128, Color.DarkRed));
                         else
                             myBrush = new SolidBrush(Color.FromArgb(128, Color.DarkOrange));

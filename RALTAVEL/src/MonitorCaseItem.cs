@@ -254,7 +254,7 @@ namespace RALTAVEL
             InitializeComponent();
             monitorCase = mc;
             // Sets the field, not the property, so no WorkModeChanged is raised.
-            workMode = 2;
+            workMode = (int)FieldWorkMode.ProtectWarningZoneMode;
         }
 
         public MonitorCaseItem(MonitorCase mc, List<FieldSet> fieldSets,
@@ -615,11 +615,7 @@ namespace RALTAVEL
                     bn.ForeColor = Color.White;
                     bn.BackColor = Color.DarkGray;
                     bn.FlatAppearance.BorderColor = Color.DarkGray;
-                    // Stores the raw values 1 and 2 rather than StaticInput members.
-                    // UpdateButtonState reads the same array through those members, so a redrawn
-                    // button matches this one only if those members hold 1 and 2 in the same
-                    // roles.
-                    monitorCase.staticInputCondition[nRow] = 2;
+                    monitorCase.staticInputCondition[nRow] = (byte)StaticInput.LowLevel;
                 }
                 else if (bn.Text == "0")
                 {
@@ -627,7 +623,7 @@ namespace RALTAVEL
                     bn.BackColor = Color.SeaGreen;
                     bn.ForeColor = Color.White;
                     bn.FlatAppearance.BorderColor = Color.SeaGreen;
-                    monitorCase.staticInputCondition[nRow] = 1;
+                    monitorCase.staticInputCondition[nRow] = (byte)StaticInput.HighLevel;
                 }
                 else
                 {
@@ -635,7 +631,7 @@ namespace RALTAVEL
                     bn.BackColor = Color.SeaGreen;
                     bn.ForeColor = Color.White;
                     bn.FlatAppearance.BorderColor = Color.SeaGreen;
-                    monitorCase.staticInputCondition[nRow] = 1;
+                    monitorCase.staticInputCondition[nRow] = (byte)StaticInput.HighLevel;
                 }
                 if (CaseStaticInputConditionChanged != null)
                     CaseStaticInputConditionChanged(this, new EventArgs());
@@ -989,7 +985,7 @@ namespace RALTAVEL
             SizeF sfSize = graphics.MeasureString(str, font);
             x = cmbFieldSetNo.Location.X + cmbFieldSetNo.Width / 2 - sfSize.Width / 2;
             graphics.DrawString(str, font, Brushes.Black, new PointF(x, y));
-            if (WorkMode == 2)
+            if (WorkMode == (int)FieldWorkMode.ProtectWarningZoneMode)
             {
                 str = Properties.Resources.protectZone;
                 sfSize = graphics.MeasureString(str, font);
@@ -1128,7 +1124,7 @@ namespace RALTAVEL
         {
             // Work mode 2 draws three previews (protect, warn 1 and warn 2); any other mode draws
             // two, both filled dark red.
-            if (workMode == 2)
+            if (workMode == (int)FieldWorkMode.ProtectWarningZoneMode)
             {
                 DrawAxis(graphics, System.Drawing.Pens.Blue, field1OriginCenter, width, upHeight, downHeight);
                 DrawBoundaryRect(graphics, System.Drawing.Pens.Blue, field1RectPoints);

@@ -108,7 +108,7 @@ namespace RALTAVEL
                     button.ForeColor = Color.White;
                     button.BackColor = Color.DarkGray;
                     button.FlatAppearance.BorderColor = Color.DarkGray;
-                    staticInputSignals[index] = 2;
+                    staticInputSignals[index] = (byte)StaticInput.LowLevel;
                 }
                 else if (button.Text == "0")
                 {
@@ -116,7 +116,7 @@ namespace RALTAVEL
                     button.BackColor = Color.White;
                     button.ForeColor = Color.Gray;
                     button.FlatAppearance.BorderColor = Color.DarkGray;
-                    staticInputSignals[index] = 3;
+                    staticInputSignals[index] = (byte)StaticInput.Ignore;
                 }
                 else
                 {
@@ -124,7 +124,7 @@ namespace RALTAVEL
                     button.BackColor = Color.SeaGreen;
                     button.ForeColor = Color.White;
                     button.FlatAppearance.BorderColor = Color.SeaGreen;
-                    staticInputSignals[index] = 1;
+                    staticInputSignals[index] = (byte)StaticInput.HighLevel;
                 }
 
                 if (SingleStaticSignalChanged != null)
@@ -178,21 +178,21 @@ namespace RALTAVEL
         {
             switch (signal)
             {
-                case 1:
+                case (int)StaticInput.HighLevel:
                     bt.Text = "1";
                     bt.BackColor = Color.SeaGreen;
                     bt.ForeColor = Color.White;
                     bt.FlatAppearance.BorderColor = Color.SeaGreen;
                     bt.Enabled = true;
                     break;
-                case 2:
+                case (int)StaticInput.LowLevel:
                     bt.Text = "0";
                     bt.ForeColor = Color.White;
                     bt.BackColor = Color.DarkGray;
                     bt.FlatAppearance.BorderColor = Color.DarkGray;
                     bt.Enabled = true;
                     break;
-                case 3:
+                case (int)StaticInput.Ignore:
                     bt.Text = "/";
                     bt.ForeColor = Color.Gray;
                     bt.BackColor = Color.White;

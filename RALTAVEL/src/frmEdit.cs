@@ -25,7 +25,7 @@ namespace RALTAVEL
         public bool bSaved = true;
         public List<EditStep> alEdit = new List<EditStep>();  // 用于保存编辑步骤信息的链表（重做）
 
-        int WorkMode;           // 工作模式（0=独立，1=主，2=从）
+        int WorkMode;           // 工作模式（FieldWorkMode）
         int iFieldSelected;     // 选择的区域（0=I区；1=II区；2=III区）
 
         public frmEdit(ref PointF[] ptP, ref PointF[] ptS, frmMainPE main)
@@ -363,7 +363,7 @@ namespace RALTAVEL
                         }
                         else if (this.iFieldSelected == 1)
                         {
-                            if (this.WorkMode == 2)
+                            if (this.WorkMode == (int)FieldWorkMode.ProtectWarningZoneMode)
                             {
                                 if (radius > Program.dLaserZone2Distance)
                                 {
@@ -453,7 +453,7 @@ namespace RALTAVEL
                         }
                         else if (this.iFieldSelected == 1)
                         {
-                            if (this.WorkMode == 2)
+                            if (this.WorkMode == (int)FieldWorkMode.ProtectWarningZoneMode)
                             {
                                 if (radius > Program.dLaserZone2Distance)
                                 {
@@ -601,7 +601,7 @@ namespace RALTAVEL
                         }
                         else if (this.iFieldSelected == 1)
                         {
-                            if (this.WorkMode == 2)
+                            if (this.WorkMode == (int)FieldWorkMode.ProtectWarningZoneMode)
                             {
                                 if (radius > Program.dLaserZone2Distance)
                                 {
@@ -681,7 +681,7 @@ namespace RALTAVEL
                         }
                         else if (this.iFieldSelected == 1)
                         {
-                            if (this.WorkMode == 2)
+                            if (this.WorkMode == (int)FieldWorkMode.ProtectWarningZoneMode)
                             {
                                 if (radius > Program.dLaserZone2Distance)
                                 {

@@ -472,9 +472,9 @@ namespace RALTAVEL
 
             g.SmoothingMode = SmoothingMode.AntiAlias;
             // 颜色与 FieldSetView 相同：区域3只在工作模式2中绘制，区域2在工作模式1中与保护区同色
-            if (ps.WorkMode == 2)
+            if (ps.WorkMode == (int)FieldWorkMode.ProtectWarningZoneMode)
                 DrawBoundary(g, pFieldBounday3, Color.Yellow);
-            DrawBoundary(g, pFieldBounday2, ps.WorkMode == 1 ? Color.DarkRed : Color.DarkOrange);
+            DrawBoundary(g, pFieldBounday2, ps.WorkMode == (int)FieldWorkMode.ProtectZoneMode ? Color.DarkRed : Color.DarkOrange);
             DrawBoundary(g, pFieldBounday1, Color.DarkRed);
 
             PointF[] edited = GetBoundary(iFieldSelected);

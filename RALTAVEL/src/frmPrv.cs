@@ -322,14 +322,14 @@ namespace RALTAVEL
 				// the first on top. The 128 alpha lets lower layers show through. A count of 1 is
 				// only the origin, so nothing is drawn.
 				gra.SmoothingMode = SmoothingMode.AntiAlias;
-				if(n3>1 && ps.WorkMode == 2)
+				if(n3>1 && ps.WorkMode == (int)FieldWorkMode.ProtectWarningZoneMode)
 				{
 					gra.DrawPolygon(Pens.DarkGray, darr3);
 					Color cl = Color.FromArgb(128,Color.Yellow);
 					using (SolidBrush sb = new SolidBrush(cl))
 						gra.FillPolygon(sb,darr3);
 				}
-				if(n6>1 && ps.WorkMode == 2)
+				if(n6>1 && ps.WorkMode == (int)FieldWorkMode.ProtectWarningZoneMode)
 				{
 					gra.DrawPolygon(Pens.DarkGray, darr6);
 					Color cl = Color.FromArgb(128,Color.Yellow);
@@ -340,7 +340,7 @@ namespace RALTAVEL
 				{
 					gra.DrawPolygon(Pens.DarkGray, darr2);
 					Color cl;
-					if(ps.WorkMode == 2)
+					if(ps.WorkMode == (int)FieldWorkMode.ProtectWarningZoneMode)
 					{
 						cl = Color.FromArgb(128,Color.DarkOrange);
 					}
@@ -355,7 +355,7 @@ namespace RALTAVEL
 				{
 					gra.DrawPolygon(Pens.DarkGray, darr5);
 					Color cl;
-					if(ps.WorkMode == 2)
+					if(ps.WorkMode == (int)FieldWorkMode.ProtectWarningZoneMode)
 					{
 						cl = Color.FromArgb(128,Color.DarkOrange);
 					}
@@ -399,7 +399,7 @@ namespace RALTAVEL
 			try
 			{
 				int left =0,right = 0,top = 0,bottom = 0;
-				if(ps.WorkMode == 1)
+				if(ps.WorkMode == (int)FieldWorkMode.ProtectZoneMode)
 				{
 					for(int i=0;i<Program.iPointCount;i++)
 					{
@@ -437,7 +437,7 @@ namespace RALTAVEL
 						}
 					}
 				}
-				else if(ps.WorkMode == 2)
+				else if(ps.WorkMode == (int)FieldWorkMode.ProtectWarningZoneMode)
 				{
 					for(int i=0;i<Program.iPointCount;i++)
 					{

@@ -9,9 +9,9 @@ namespace RALTAVEL
     public partial class frmWindowSmudge : Form
     {
         public delegate void DelegateWithoutParameter();
-        private int[] iADCBase = new int[10];
-        private int[] iADC = new int[10];
-        private int[] iADCResult = new int[10];
+        private int[] iADCBase = new int[TcpFrameCodec.SmudgeSegments];
+        private int[] iADC = new int[TcpFrameCodec.SmudgeSegments];
+        private int[] iADCResult = new int[TcpFrameCodec.SmudgeSegments];
         private frmMainPE frmParentPE = null;
         private bool bBreak = false;
         private Series sADCBase = new Series();
