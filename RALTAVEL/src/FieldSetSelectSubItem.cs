@@ -253,9 +253,8 @@ namespace RALTAVEL
                 alpBrush.Dispose();
                 graphics.Dispose();
             }
-            catch (Exception e1)
+            catch (Exception)
             {
-                string mys = e1.Message;
             }
         }
         private void DrawImage(Bitmap bitmap, PointF[] pts, FieldType ftp)
@@ -322,9 +321,8 @@ namespace RALTAVEL
                 graphics.Dispose();
 
             }
-            catch (Exception e1)
+            catch (Exception)
             {
-                string mys = e1.Message;
             }
         }
         private void DrawContourDetectionFieldImage(Bitmap bitmap, PointF[] pts)
@@ -390,9 +388,8 @@ namespace RALTAVEL
                 alpBrush.Dispose();
                 graphics.Dispose();
             }
-            catch (Exception e2)
+            catch (Exception)
             {
-                string mys = e2.Message;
             }
         }
         private RectangleF GetBoundRectangle(PointF[] pts)

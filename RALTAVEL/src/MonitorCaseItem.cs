@@ -1439,7 +1439,7 @@ namespace RALTAVEL
             // value shows as unused.
             if (monitorCase.contourDetectIndex >= 0 && monitorCase.contourDetectIndex <= 3)
                 cmbContourNo.SelectedIndex = monitorCase.contourDetectIndex + 1;
-            else if (monitorCase.contourDetectIndex == (int)ContourDetectionField.NoBasedConsistency)
+            else if (monitorCase.contourDetectIndex == ContourDetectionField.NoBasedConsistency)
                 cmbContourNo.SelectedIndex = 5;
             else
                 cmbContourNo.SelectedIndex = 0;
@@ -1512,7 +1512,7 @@ namespace RALTAVEL
             // item order built in InitialContourFieldGroupList.
             if (cmbContourNo.SelectedIndex == 0)
             {
-                monitorCase.contourDetectIndex = (int)ContourDetectionField.Unused;
+                monitorCase.contourDetectIndex = ContourDetectionField.Unused;
             }
             else if (cmbContourNo.SelectedIndex <= 4)
             {
@@ -1520,7 +1520,7 @@ namespace RALTAVEL
             }
             else
             {
-                monitorCase.contourDetectIndex = (int)ContourDetectionField.NoBasedConsistency;
+                monitorCase.contourDetectIndex = ContourDetectionField.NoBasedConsistency;
             }
             this.Invalidate();
             CaseContourFieldChanged?.Invoke(this, new EventArgs());
@@ -1531,7 +1531,7 @@ namespace RALTAVEL
             // Index 0 stores Unselected, and indexes 1..64 store fieldSetIndex 0..63.
             if (cmbFieldSetNo.SelectedIndex == 0)
             {
-                monitorCase.fieldSetIndex = (int)FieldSet.Unselected;
+                monitorCase.fieldSetIndex = FieldSet.Unselected;
             }
             else if (cmbFieldSetNo.SelectedIndex <= 64)
             {

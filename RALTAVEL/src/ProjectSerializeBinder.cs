@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 
 namespace RALTAVEL
 {
@@ -8,7 +7,6 @@ namespace RALTAVEL
         public override Type BindToType(string assemblyName, string typeName)
         {
             Type type = null;
-            string assem = Assembly.GetExecutingAssembly().FullName;
             if (typeName.IndexOf("LaserProtect") != -1)
             {
                 typeName = typeName.Replace("LaserProtect", "LS");

@@ -691,7 +691,7 @@ namespace UIControls
             {
                 // 当用户第二次鼠标定位进入控件后，不用此函数来更新数据。
                 // 即：此函数只负责检查出错数据的变化，然后更新错误提示。
-                UpdateTextValue_encoder(txBx, (string)txBx.Tag, ref errInfo, false);
+                UpdateTextValue_encoder(txBx, tag, ref errInfo, false);
 
                 if (null != onSubFocusLeave)
                 {
@@ -721,7 +721,7 @@ namespace UIControls
             else
             {
                 // 修改对应的数据，并检测是否输入了不正常的数据
-                UpdateTextValue_encoder(txBx, (string)txBx.Tag, ref errInfo, false);
+                UpdateTextValue_encoder(txBx, tag, ref errInfo, false);
 
                 if (null != onSubFocusLeave)
                 {
@@ -789,7 +789,7 @@ namespace UIControls
             }
 
             // 更新编码器
-            UpdateTextValue_encoder(txtBx, (string)txtBx.Tag, ref errInfo, false);
+            UpdateTextValue_encoder(txtBx, tag, ref errInfo, false);
             if (onSubFocusLeave != null)
             {
                 onSubFocusLeave(sender, new EventArgs(), errInfo); // 委托
@@ -882,7 +882,7 @@ namespace UIControls
                 else
                 {
                     // 修改对应的数据，并检测是否输入了不正常的数据
-                    UpdateTextValue_encoder(txBx, (string)txBx.Tag, ref errInfo, false);
+                    UpdateTextValue_encoder(txBx, tag, ref errInfo, false);
 
                     if (null != onSubEnterKeyDown)
                     {

@@ -641,7 +641,7 @@ namespace UIControls
             // As in textBox_MouseLeave, only the focused box is read when the pointer leaves it.
             if (txBx.Focused)
             {
-                if ((string)txBx.Tag == "minSpeed")
+                if (sTag == "minSpeed")
                 {
                     MinSpeed = int.Parse(txBx.Text);
                 }
@@ -708,7 +708,7 @@ namespace UIControls
                 }
                 else
                 {
-                    UpdateTextValue_encoder(txtBx, (string)txtBx.Tag, ref errInfo, false);
+                    UpdateTextValue_encoder(txtBx, attrTag, ref errInfo, false);
                     if (onSubEnterKeyDown != null)
                         onSubEnterKeyDown(sender, new EventArgs(), errInfo);
                 }
