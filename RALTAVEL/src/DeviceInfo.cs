@@ -180,7 +180,7 @@ namespace RALTAVEL
         /// </summary>
         public bool IsInSameNetSegment()
         {
-            bool flag = false;
+            bool sameSegment = false;
 
             Byte[] arrAddrBytes = LocalIPAddr.GetAddressBytes();
 
@@ -189,28 +189,28 @@ namespace RALTAVEL
             {
                 if (arrAddrBytes[0] == IpAddr[0])
                 {
-                    flag = true;
+                    sameSegment = true;
                 }
             }
             else if (RadarIPRank == 1)
             {
                 if ((arrAddrBytes[0] == IpAddr[0]) && (arrAddrBytes[1] == IpAddr[1]))
                 {
-                    flag = true;
+                    sameSegment = true;
                 }
             }
             else if (RadarIPRank == 2)
             {
                 if ((arrAddrBytes[0] == IpAddr[0]) && (arrAddrBytes[1] == IpAddr[1]) && (arrAddrBytes[2] == IpAddr[2]))
                 {
-                    flag = true;
+                    sameSegment = true;
                 }
             }
             else
             {
-                flag = false;
+                sameSegment = false;
             }
-            return flag;
+            return sameSegment;
         }
     }
 }

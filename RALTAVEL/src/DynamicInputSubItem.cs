@@ -78,7 +78,7 @@ namespace RALTAVEL
             tbMaxSpeed.MouseDown += new MouseEventHandler(txbx_MouseDown);
             tbMaxSpeed.KeyDown += new KeyEventHandler(txbx_KeyDown);
             tbMaxSpeed.KeyUp += new KeyEventHandler(txbx_KeyUp);
-            panel_bckground.MouseDown += new MouseEventHandler(mainControl_MouseDown);
+            panel_bckground.MouseDown += new MouseEventHandler(panel_bckground_MouseDown);
             tbMinSpeed.Enter += new EventHandler(tbMinSpeed_Enter);
             tbMaxSpeed.Enter += new EventHandler(tbMaxSpeed_Enter);
         }
@@ -394,7 +394,7 @@ namespace RALTAVEL
                 }
             }
         }
-        private void mainControl_MouseDown(object sender, MouseEventArgs e)
+        private void panel_bckground_MouseDown(object sender, MouseEventArgs e)
         {
             // Focusing the background takes focus off a text box, which runs its Leave commit.
             panel_bckground.Focus();

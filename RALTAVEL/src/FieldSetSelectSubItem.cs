@@ -354,14 +354,14 @@ namespace RALTAVEL
                 // only when an empty point follows it, so the array must end with one for its last
                 // region to appear.
                 List<PointF> ptList = new List<PointF>();
-                bool findFlagY = false;
+                bool inRegion = false;
                 for(int i = 0;i < pts.Length;++i)
                 {
-                    if(findFlagY == false)
+                    if(inRegion == false)
                     {
                         if(pts[i].IsEmpty == false)//Find the 1st region
                         {
-                            findFlagY = true;
+                            inRegion = true;
                             ptList.Add(pts[i]);
                         }
                     }
@@ -373,7 +373,7 @@ namespace RALTAVEL
                         }
                         else//Meet the last region ou-side points
                         {
-                            findFlagY = false;
+                            inRegion = false;
                             points = new PointF[ptList.Count + 1];
                             for (int j = 0; j < points.Length - 1; ++j)
                             {

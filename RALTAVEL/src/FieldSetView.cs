@@ -221,41 +221,41 @@ namespace RALTAVEL
                     int n5=alOppField2.Count;
                     int n6=alOppField3.Count;
 
-                    PointF[] ptf = new PointF[n1];
-                    PointF[] ptx = new PointF[n2];
-                    PointF[] ptz = new PointF[n3];
-                    PointF[] pto = new PointF[n4];
-                    PointF[] ptp = new PointF[n5];
-                    PointF[] ptq = new PointF[n6];
+                    PointF[] ptField1 = new PointF[n1];
+                    PointF[] ptField2 = new PointF[n2];
+                    PointF[] ptField3 = new PointF[n3];
+                    PointF[] ptOppField1 = new PointF[n4];
+                    PointF[] ptOppField2 = new PointF[n5];
+                    PointF[] ptOppField3 = new PointF[n6];
 
                     for (int i = 0; i < n1; i++)
                     {
-                        ptf[i] = (PointF)alField1[i];
+                        ptField1[i] = (PointF)alField1[i];
                     }
 
                     for (int i = 0; i < n4; i++)
                     {
-                        pto[i] = (PointF)alOppField1[i];
+                        ptOppField1[i] = (PointF)alOppField1[i];
                     }
 
                     for (int i = 0; i < n2; i++)
                     {
-                        ptx[i] = (PointF)alField2[i];
+                        ptField2[i] = (PointF)alField2[i];
                     }
 
                     for (int i = 0; i < n5; i++)
                     {
-                        ptp[i] = (PointF)alOppField2[i];
+                        ptOppField2[i] = (PointF)alOppField2[i];
                     }
 
                     for (int i = 0; i < n3; i++)
                     {
-                        ptz[i] = (PointF)alField3[i];
+                        ptField3[i] = (PointF)alField3[i];
                     }
 
                     for (int i = 0; i < n6; i++)
                     {
-                        ptq[i] = (PointF)alOppField3[i];
+                        ptOppField3[i] = (PointF)alOppField3[i];
                     }
 
                     // The detection field is drawn only in work mode 2. It is drawn first, so the
@@ -265,23 +265,23 @@ namespace RALTAVEL
                     {
                         if (n3 > 1)
                         {
-                            g.DrawPolygon(Pens.DarkGray, ptz);
+                            g.DrawPolygon(Pens.DarkGray, ptField3);
                             g.SmoothingMode = SmoothingMode.AntiAlias;
                             using (SolidBrush myBrush = new SolidBrush(Color.FromArgb(128, Color.Yellow)))
-                                g.FillPolygon(myBrush, ptz);
+                                g.FillPolygon(myBrush, ptField3);
                         }
                         if (n6 > 1)
                         {
-                            g.DrawPolygon(Pens.DarkGray, ptq);
+                            g.DrawPolygon(Pens.DarkGray, ptOppField3);
                             g.SmoothingMode = SmoothingMode.AntiAlias;
                             using (SolidBrush myBrush = new SolidBrush(Color.FromArgb(128, Color.Yellow)))
-                                g.FillPolygon(myBrush, ptq);
+                                g.FillPolygon(myBrush, ptOppField3);
                         }
                     }
 
                     if (n2 > 1)
                     {
-                        g.DrawPolygon(Pens.DarkGray, ptx);
+                        g.DrawPolygon(Pens.DarkGray, ptField2);
                         g.SmoothingMode = SmoothingMode.AntiAlias;
                         SolidBrush myBrush;
                         // In work mode 1 the second field gets the same colour as the protective
@@ -290,35 +290,35 @@ namespace RALTAVEL
                             myBrush = new SolidBrush(Color.FromArgb(128, Color.DarkRed));
                         else
                             myBrush = new SolidBrush(Color.FromArgb(128, Color.DarkOrange));
-                        g.FillPolygon(myBrush, ptx);
+                        g.FillPolygon(myBrush, ptField2);
                         myBrush.Dispose();
                     }
                     if (n5 > 1)
                     {
-                        g.DrawPolygon(Pens.DarkGray, ptp);
+                        g.DrawPolygon(Pens.DarkGray, ptOppField2);
                         g.SmoothingMode = SmoothingMode.AntiAlias;
                         SolidBrush myBrush;
                         if (WorkMode == (int)FieldWorkMode.ProtectZoneMode)
                             myBrush = new SolidBrush(Color.FromArgb(128, Color.DarkRed));
                         else
                             myBrush = new SolidBrush(Color.FromArgb(128, Color.DarkOrange));
-                        g.FillPolygon(myBrush, ptp);
+                        g.FillPolygon(myBrush, ptOppField2);
                         myBrush.Dispose();
                     }
 
                     if (n1 > 1)
                     {
-                        g.DrawPolygon(Pens.DarkGray, ptf);
+                        g.DrawPolygon(Pens.DarkGray, ptField1);
                         g.SmoothingMode = SmoothingMode.AntiAlias;
                         using (SolidBrush myBrush = new SolidBrush(Color.FromArgb(128, Color.DarkRed)))
-                            g.FillPolygon(myBrush, ptf);
+                            g.FillPolygon(myBrush, ptField1);
                     }
                     if (n4 > 1)
                     {
-                        g.DrawPolygon(Pens.DarkGray, pto);
+                        g.DrawPolygon(Pens.DarkGray, ptOppField1);
                         g.SmoothingMode = SmoothingMode.AntiAlias;
                         using (SolidBrush myBrush = new SolidBrush(Color.FromArgb(128, Color.DarkRed)))
-                            g.FillPolygon(myBrush, pto);
+                            g.FillPolygon(myBrush, ptOppField1);
                     }
                 }
             }
@@ -344,75 +344,75 @@ namespace RALTAVEL
 
                 int count = field1.Length;
 
-                float oldLeft = 0;
-                float newRight = 0;
-                float oldTop = 0;
-                float newBottom = 0;
-                if (WorkMode == 0)
+                float minX = 0;
+                float maxX = 0;
+                float minY = 0;
+                float maxY = 0;
+                if (WorkMode == (int)FieldWorkMode.ContourRecognitionMode)
                 {
                     for (int i = 0; i < count; i++)
                     {
-                        if (oldLeft > field1[i].X)
-                            oldLeft = field1[i].X;
-                        if (oldLeft > field2[i].X)
-                            oldLeft = field2[i].X;
+                        if (minX > field1[i].X)
+                            minX = field1[i].X;
+                        if (minX > field2[i].X)
+                            minX = field2[i].X;
 
-                        if (newRight < field1[i].X)
-                            newRight = field1[i].X;
-                        if (newRight < field2[i].X)
-                            newRight = field2[i].X;
+                        if (maxX < field1[i].X)
+                            maxX = field1[i].X;
+                        if (maxX < field2[i].X)
+                            maxX = field2[i].X;
 
-                        if (oldTop > field1[i].Y)
-                            oldTop = field1[i].Y;
-                        if (oldTop > field2[i].Y)
-                            oldTop = field2[i].Y;
+                        if (minY > field1[i].Y)
+                            minY = field1[i].Y;
+                        if (minY > field2[i].Y)
+                            minY = field2[i].Y;
 
-                        if (newBottom < field1[i].Y)
-                            newBottom = field1[i].Y;
-                        if (newBottom < field2[i].Y)
-                            newBottom = field2[i].Y;
+                        if (maxY < field1[i].Y)
+                            maxY = field1[i].Y;
+                        if (maxY < field2[i].Y)
+                            maxY = field2[i].Y;
                     }
                 }
                 else
                 {
                     for (int i = 0; i < count; i++)
                     {
-                        if (oldLeft > field1[i].X)
-                            oldLeft = field1[i].X;
-                        if (oldLeft > field2[i].X)
-                            oldLeft = field2[i].X;
-                        if (oldLeft > field3[i].X)
-                            oldLeft = field3[i].X;
+                        if (minX > field1[i].X)
+                            minX = field1[i].X;
+                        if (minX > field2[i].X)
+                            minX = field2[i].X;
+                        if (minX > field3[i].X)
+                            minX = field3[i].X;
 
-                        if (newRight < field1[i].X)
-                            newRight = field1[i].X;
-                        if (newRight < field2[i].X)
-                            newRight = field2[i].X;
-                        if (newRight < field3[i].X)
-                            newRight = field3[i].X;
+                        if (maxX < field1[i].X)
+                            maxX = field1[i].X;
+                        if (maxX < field2[i].X)
+                            maxX = field2[i].X;
+                        if (maxX < field3[i].X)
+                            maxX = field3[i].X;
 
-                        if (oldTop > field1[i].Y)
-                            oldTop = field1[i].Y;
-                        if (oldTop > field2[i].Y)
-                            oldTop = field2[i].Y;
-                        if (oldTop > field3[i].Y)
-                            oldTop = field3[i].Y;
+                        if (minY > field1[i].Y)
+                            minY = field1[i].Y;
+                        if (minY > field2[i].Y)
+                            minY = field2[i].Y;
+                        if (minY > field3[i].Y)
+                            minY = field3[i].Y;
 
-                        if (newBottom < field1[i].Y)
-                            newBottom = field1[i].Y;
-                        if (newBottom < field2[i].Y)
-                            newBottom = field2[i].Y;
-                        if (newBottom < field3[i].Y)
-                            newBottom = field3[i].Y;
+                        if (maxY < field1[i].Y)
+                            maxY = field1[i].Y;
+                        if (maxY < field2[i].Y)
+                            maxY = field2[i].Y;
+                        if (maxY < field3[i].Y)
+                            maxY = field3[i].Y;
 
 
                     }
                 }
 
-                myRect.X = oldLeft;
-                myRect.Y = oldTop;
-                myRect.Width = newRight - oldLeft;
-                myRect.Height = newBottom - oldTop;
+                myRect.X = minX;
+                myRect.Y = minY;
+                myRect.Width = maxX - minX;
+                myRect.Height = maxY - minY;
 
                 return myRect;
             }

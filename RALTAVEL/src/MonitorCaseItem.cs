@@ -530,10 +530,10 @@ namespace RALTAVEL
                 WorkModeChanged += MonitorCaseItem_WorkModeChanged;
                 MaxContourFieldRectChanged += MonitorCaseItem_MaxContourFieldRectChanged;
                 MaxFieldSetRectChanged += MonitorCaseItem_MaxFieldSetRectChanged;
-                tbSpeed1Min.LostFocus += MonitorCaseItem_LostFocus;
-                tbSpeed1Max.LostFocus += MonitorCaseItem_LostFocus;
-                tbSpeed2Min.LostFocus += MonitorCaseItem_LostFocus;
-                tbSpeed2Max.LostFocus += MonitorCaseItem_LostFocus;
+                tbSpeed1Min.LostFocus += tbSpeed_LostFocus;
+                tbSpeed1Max.LostFocus += tbSpeed_LostFocus;
+                tbSpeed2Min.LostFocus += tbSpeed_LostFocus;
+                tbSpeed2Max.LostFocus += tbSpeed_LostFocus;
             }
             catch
             {
@@ -1785,7 +1785,7 @@ namespace RALTAVEL
         {
         }
 
-        private void MonitorCaseItem_LostFocus(object sender, EventArgs e)
+        private void tbSpeed_LostFocus(object sender, EventArgs e)
         {
             try
             {
@@ -1794,12 +1794,12 @@ namespace RALTAVEL
                 // parse, such as an empty box or a lone "-", leaves the model unchanged and raises
                 // no event, while the box keeps showing that text.
                 string strTag = (string)txt.Tag;
-                bool bSucceed = int.TryParse(txt.Text, out int fValue);
+                bool bSucceed = int.TryParse(txt.Text, out int speed);
                 if (strTag == "speed1Min")
                 {
                     if (bSucceed)
                     {
-                        monitorCase.dynamicInputCondition[0].minSpeed = fValue;
+                        monitorCase.dynamicInputCondition[0].minSpeed = speed;
                         CheckVelocity1Value();
                         SetDynamicErrorBorder();
                         CaseSpeed1Changed?.Invoke(this, e);
@@ -1809,7 +1809,7 @@ namespace RALTAVEL
                 {
                     if (bSucceed)
                     {
-                        monitorCase.dynamicInputCondition[0].maxSpeed = fValue;
+                        monitorCase.dynamicInputCondition[0].maxSpeed = speed;
                         CheckVelocity1Value();
                         SetDynamicErrorBorder();
                         CaseSpeed1Changed?.Invoke(this, e);
@@ -1819,7 +1819,7 @@ namespace RALTAVEL
                 {
                     if (bSucceed)
                     {
-                        monitorCase.dynamicInputCondition[1].minSpeed = fValue;
+                        monitorCase.dynamicInputCondition[1].minSpeed = speed;
                         CheckVelocity2Value();
                         SetDynamicErrorBorder();
                         CaseSpeed2Changed?.Invoke(this, e);
@@ -1829,7 +1829,7 @@ namespace RALTAVEL
                 {
                     if (bSucceed)
                     {
-                        monitorCase.dynamicInputCondition[1].maxSpeed = fValue;
+                        monitorCase.dynamicInputCondition[1].maxSpeed = speed;
                         CheckVelocity2Value();
                         SetDynamicErrorBorder();
                         CaseSpeed2Changed?.Invoke(this, e);

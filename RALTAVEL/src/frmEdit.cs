@@ -128,11 +128,11 @@ namespace RALTAVEL
                 {
                     // 获取选中的节点坐标值
                     sp.p = (PointF)this.lvPoints.SelectedItems[i].Tag;
-                    int temp = 0;
+                    int id = 0;
                     // The index text must parse; otherwise the parent's selection stays cleared.
-                    if (int.TryParse(this.lvPoints.SelectedItems[i].Text, out temp))
+                    if (int.TryParse(this.lvPoints.SelectedItems[i].Text, out id))
                     {
-                        sp.id = temp;
+                        sp.id = id;
                         this.frmParentPE.alSelected.Add(sp);
                     }
                     else
@@ -317,7 +317,7 @@ namespace RALTAVEL
             // pending the click does nothing.
             if (this.bSaved) return;
             ListViewItem lvi;
-            double temp = 0;
+            double oldId = 0;
             int id = 0;
             double physicsX = 0, physicsY = 0, radius = 0, angle = 0;
             PointF pScreenBuff = new PointF();
@@ -533,7 +533,7 @@ namespace RALTAVEL
                 lvi = lvPoints.SelectedItems[0];
                 // The old slot index is read from the row before its index column is overwritten
                 // below; it is needed to clear the old slot.
-                double.TryParse(lvi.Text, out temp);
+                double.TryParse(lvi.Text, out oldId);
                 // Any index beyond the last slot is stored in slot 0.
                 if (id > Program.iPointCount - 1)
                 {
@@ -549,16 +549,16 @@ namespace RALTAVEL
                 // The old slot is cleared before the new one is written. When the index is
                 // unchanged, the write restores the point; in the reverse order the point would be
                 // erased.
-                ptScreen[(int)temp] = PointF.Empty;
+                ptScreen[(int)oldId] = PointF.Empty;
                 ptScreen[id] = pScreenBuff;
-                ptPhysics[(int)temp] = PointF.Empty;
+                ptPhysics[(int)oldId] = PointF.Empty;
                 ptPhysics[id] = new PointF((float)physicsX, (float)physicsY);
                 // A slot holds one point, so another row that already had the new index is
                 // dropped; its array entry has just been overwritten.
-                int num = lvPoints.Items.IndexOf(lvi);
+                int rowIndex = lvPoints.Items.IndexOf(lvi);
                 for (int j = 0; j < lvPoints.Items.Count; j++)
                 {
-                    if (j != num)
+                    if (j != rowIndex)
                     {
                         if (lvPoints.Items[j].Text == lvi.SubItems[0].Text)
                         {
@@ -847,12 +847,11 @@ namespace RALTAVEL
         {
             // tsbDelete is enabled only while one row is selected, so SelectedItems[0] exists
             // here.
-            PointF p = (PointF)this.lvPoints.SelectedItems[0].Tag;
-            int temp = 0;
-            int.TryParse(this.lvPoints.SelectedItems[0].Text, out temp);
+            int id = 0;
+            int.TryParse(this.lvPoints.SelectedItems[0].Text, out id);
             // Emptying the slot is what removes the point from the field.
-            ptScreen[temp] = PointF.Empty;
-            ptPhysics[temp] = PointF.Empty;
+            ptScreen[id] = PointF.Empty;
+            ptPhysics[id] = PointF.Empty;
             this.lvPoints.Items.Remove(this.lvPoints.SelectedItems[0]);
             this.lvPoints.Sort();
             this.es = new EditStep();
@@ -1021,12 +1020,12 @@ namespace RALTAVEL
                 {
                     // The angle is rounded to the nearest step, as in GetId, before X and Y are
                     // recomputed.
-                    int temp = (int)((agl + Program.dStartAngle) / Program.dAngleResolution);
-                    if (agl + Program.dStartAngle - temp * Program.dAngleResolution > Program.dAngleResolution / 2)
+                    int step = (int)((agl + Program.dStartAngle) / Program.dAngleResolution);
+                    if (agl + Program.dStartAngle - step * Program.dAngleResolution > Program.dAngleResolution / 2)
                     {
-                        temp++;
+                        step++;
                     }
-                    agl = Math.Round(temp * Program.dAngleResolution - Program.dStartAngle, 2);
+                    agl = Math.Round(step * Program.dAngleResolution - Program.dStartAngle, 2);
                     this.txtAgl.Text = agl.ToString();
                     this.txtR.Text = Math.Round(r, 2).ToString();
                     double tempX = r * Math.Cos(agl * Math.PI / 180);

@@ -165,12 +165,12 @@ namespace RALTAVEL
 				gra.Clear(Color.White);
 				FieldSet fs = ps.alFieldSets[iCur];
 				Rectangle rac = GetMaxRectangle(fs.pfField1, fs.pfField2,fs.pfField3);
-                double tt;
-                tt = Math.Abs(rac.Left) > Math.Abs(rac.Right) ? Math.Abs(rac.Left) : Math.Abs(rac.Right);
+                double maxAbsX;
+                maxAbsX = Math.Abs(rac.Left) > Math.Abs(rac.Right) ? Math.Abs(rac.Left) : Math.Abs(rac.Right);
                 // dS is field units per 100 pixels, chosen so the widest X fits in half the width
                 // minus 50 px. Example: a farthest X of 4500 gives 4500 * 100 / 450 = 1000, so 10
                 // units per pixel.
-                dS = tt * 100 / (bmp.Width / 2 - 50);
+                dS = maxAbsX * 100 / (bmp.Width / 2 - 50);
                 // rac.Top holds the lowest Y and rac.Bottom the highest. Y below the origin gets
                 // 180 of the 200 px under it, and Y above gets height - 250 = 750 px. dS only
                 // grows, so the tightest axis decides.

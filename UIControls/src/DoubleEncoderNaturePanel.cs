@@ -1152,7 +1152,7 @@ namespace UIControls
             int velocity_e3;
             int velocity_e4;
             long prod = 0;
-            List<int> LT = new List<int>();
+            List<int> velocities = new List<int>();
             // Only encoders whose last range check passed take part. A set flag means the ratio
             // was at least 10, so pulse is non-zero here.
             if (m_bCorrect_value_e1)
@@ -1162,30 +1162,30 @@ namespace UIControls
                 // exceeds 20000: route 10 and pulse 500 give 2000000 / 500 = 4000.
                 prod = (long)FrequencyOfEncoder * m_nRouteValue_e1;
                 velocity_e1 = (int)(prod / m_nPulseValue_e1);
-                LT.Add(velocity_e1);
+                velocities.Add(velocity_e1);
             }
             if (m_bCorrect_value_e2)
             {
                 prod = (long)FrequencyOfEncoder * m_nRouteValue_e2;
                 velocity_e2 = (int)(prod / m_nPulseValue_e2);
-                LT.Add(velocity_e2);
+                velocities.Add(velocity_e2);
             }
             if (m_bCorrect_value_e3)
             {
                 prod = (long)FrequencyOfEncoder * m_nRouteValue_e3;
                 velocity_e3 = (int)(prod / m_nPulseValue_e3);
-                LT.Add(velocity_e3);
+                velocities.Add(velocity_e3);
             }
             if (m_bCorrect_value_e4)
             {
                 prod = (long)FrequencyOfEncoder * m_nRouteValue_e4;
                 velocity_e4 = (int)(prod / m_nPulseValue_e4);
-                LT.Add(velocity_e4);
+                velocities.Add(velocity_e4);
             }
 
             // With no valid encoder the default 20000 is used, so the limits do not collapse to an
             // empty range.
-            if (LT.Count <= 0)
+            if (velocities.Count <= 0)
             {
                 m_nCriticalVelocity = DefaultCriticalVelocity;
             }
@@ -1193,7 +1193,7 @@ namespace UIControls
             {
                 // The tightest encoder sets the limit for all four. Velocities of 20000, 20000,
                 // 4000 and 20000 give 4000.
-                m_nCriticalVelocity = LT.Min();
+                m_nCriticalVelocity = velocities.Min();
             }
         }
 
